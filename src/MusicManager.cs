@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds empty Start and Update methods.
+/// </summary>
+public class MusicManager : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
