@@ -81,7 +81,7 @@ public class MusicPlayer : MonoBehaviour
 					SceneManager.GetActiveScene().name != "SaveMenu" && 
 					SceneManager.GetActiveScene().name != "ChooseWarband" && 
 					SceneManager.GetActiveScene().name != "selectInitialPartyLowMem1" && 
-					SceneManager.GetActiveScene().name != "selectInitialPartyLowMem 2" && 
+					SceneManager.GetActiveScene().name != "selectInitialPartyLowMem2" && 
 					SceneManager.GetActiveScene().name != "selectInitialPartyLowMem3" && 
 					SceneManager.GetActiveScene().name != "TeamSelectorFinal" && 
 					SceneManager.GetActiveScene().name != "Loading Scene Start Music" && 
@@ -94,7 +94,7 @@ public class MusicPlayer : MonoBehaviour
 					SceneManager.GetActiveScene().name != "PD-SaveMenu" && 
 					SceneManager.GetActiveScene().name != "PD-ChooseWarband" && 
 					SceneManager.GetActiveScene().name != "PD-selectInitialPartyLowMem1" && 
-					SceneManager.GetActiveScene().name != "PD-selectInitialPartyLowMem 2" && 
+					SceneManager.GetActiveScene().name != "PD-selectInitialPartyLowMem2" && 
 					SceneManager.GetActiveScene().name != "PD-selectInitialPartyLowMem3" && 
 					SceneManager.GetActiveScene().name != "PD-TeamSelectorFinal" && 
 					SceneManager.GetActiveScene().name != "PD-Loading Scene Start Music" && 

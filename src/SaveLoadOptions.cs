@@ -536,6 +536,8 @@ public UIPopupList gameModeList;
 		
 		PlayerPrefs.SetFloat("SFXValue", sfxSlider.value);
 		PlayerPrefs.SetString("SFXText", sfxLbl.text); 
+		
+		PlayerPrefs.SetString("ActivationMode", gameModeList.value == "Faction Per Move" ? "Faction" : "Unit");
 	}
 	
 	/// <summary>

@@ -13,7 +13,7 @@ public class UIStatistics : UIManager {
 	public GameObject windowLeft;
 	public GameObject windowRight;
 	
-	private Vector2 frameScaleOpen = new Vector3(1.0f, 1.0f, 1.0f);
+	private Vector3 frameScaleOpen = new Vector3(1.0f, 1.0f, 1.0f);
 	/// <summary>
 	/// The closed frame is half width on x; InitUI widens it from 0.5 to 1 over 0.2 seconds.
 	/// </summary>

@@ -15,7 +15,7 @@ public class UIUpgrades : UIManager {
 	/// <summary>
 	/// The closed frame is half width on x; InitUI widens it from 0.5 to 1 over 0.2 seconds.
 	/// </summary>
-	private Vector2 frameScaleOpen = new Vector3(1.0f, 1.0f, 1.0f);
+	private Vector3 frameScaleOpen = new Vector3(1.0f, 1.0f, 1.0f);
 	private Vector3 frameScaleClosed = new Vector3(0.5f, 1.0f, 1.0f);
 	
     // Use this for initialization
