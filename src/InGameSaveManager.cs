@@ -70,8 +70,8 @@ public class InGameSaveManager : MonoBehaviour {
 				}
 				// Perk bonuses are subtracted before saving, so only the base value is stored and
 				// the bonus is not counted twice when perks are unlocked again on load.
-				PlayerPrefs.SetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit HP", eachTile.unit.HP - (int)eachTile.unit.GetPerkHP ());
-				PlayerPrefs.SetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit AP", eachTile.unit.AP - (int)eachTile.unit.GetPerkAP ());
+				PlayerPrefs.SetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit HP", (int)eachTile.unit.HP - (int)eachTile.unit.GetPerkHP ());
+				PlayerPrefs.SetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit AP", (int)eachTile.unit.AP - (int)eachTile.unit.GetPerkAP ());
 
 				PlayerPrefs.SetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit Num", eachTile.unit.unitNum);
 

@@ -109,9 +109,7 @@ public class PatrolManager : MonoBehaviour {
 					yield return new WaitForSeconds(doorAnimation.GetClip("in-open-slowly").length + 0.2f);
 				}
 				if (entryTile1 != null && entryTile1.unit == null){
-					// The exclusive upper bound Count-1 means the last patrolMembers entry is
-					// never picked, and a list with one member always gives index 0.
-					UnitControl.InsertUnit(patrolMembers[Random.Range(0,patrolMembers.Count-1)],entryTile1,patrolFactionID,0);
+					UnitControl.InsertUnit(patrolMembers[Random.Range(0,patrolMembers.Count)],entryTile1,patrolFactionID,0);
 					GridManager.hostileList.Add(entryTile1);
 					// The unit is added to the hostile list and the unit list by hand, its hero
 					// name is cleared, and HP and AP are filled after the difficulty adjustment.
@@ -127,7 +125,7 @@ public class PatrolManager : MonoBehaviour {
 				}
 				// Tiles 2 to 4 are used only when patrolMembers has more than 1, 2 or 3 entries.
 				if (entryTile2 != null &&entryTile2.unit == null && patrolMembers.Count > 1){
-					UnitControl.InsertUnit(patrolMembers[Random.Range(0,patrolMembers.Count-1)],entryTile2,patrolFactionID,0);
+					UnitControl.InsertUnit(patrolMembers[Random.Range(0,patrolMembers.Count)],entryTile2,patrolFactionID,0);
 					GridManager.hostileList.Add(entryTile2);
 					entryTile2.unit.SetSpawnInGameFlag(true);
 					UnitControl.GetAllUnit().Add(entryTile2.unit);
@@ -140,7 +138,7 @@ public class PatrolManager : MonoBehaviour {
 					entryTile2.unit.AP = entryTile2.unit.fullAP;
 				}
 				if (entryTile3 != null &&entryTile3.unit == null && patrolMembers.Count > 2){
-					UnitControl.InsertUnit(patrolMembers[Random.Range(0,patrolMembers.Count-1)],entryTile3,patrolFactionID,0);
+					UnitControl.InsertUnit(patrolMembers[Random.Range(0,patrolMembers.Count)],entryTile3,patrolFactionID,0);
 					GridManager.hostileList.Add(entryTile3);
 					entryTile3.unit.SetSpawnInGameFlag(true);
 					UnitControl.GetAllUnit().Add(entryTile3.unit);
@@ -153,7 +151,7 @@ public class PatrolManager : MonoBehaviour {
 					entryTile3.unit.AP = entryTile3.unit.fullAP;
 				}
 				if (entryTile4 != null &&entryTile4.unit == null && patrolMembers.Count > 3){
-					UnitControl.InsertUnit(patrolMembers[Random.Range(0,patrolMembers.Count-1)],entryTile4,patrolFactionID,0);
+					UnitControl.InsertUnit(patrolMembers[Random.Range(0,patrolMembers.Count)],entryTile4,patrolFactionID,0);
 					GridManager.hostileList.Add(entryTile4);
 					entryTile4.unit.SetSpawnInGameFlag(true);
 					UnitControl.GetAllUnit().Add(entryTile4.unit);	

@@ -148,6 +148,9 @@ public class SaveManager : MonoBehaviour //saving functions are mostly here...
             PlayerPrefs.SetFloat("Slot " + slotNum.ToString() + " Unit " + i.ToString() + " Defend", 0f);
             PlayerPrefs.SetInt("Slot " + slotNum.ToString() + " Unit " + i.ToString() + " MeleeDamageMax", 0);
             PlayerPrefs.SetInt("Slot " + slotNum.ToString() + " Unit " + i.ToString() + " MeleeDamageMin", 0);
+            PlayerPrefs.SetInt("Slot " + slotNum.ToString() + " Unit " + i.ToString() + " RangeDamageMax", 0);
+            PlayerPrefs.SetInt("Slot " + slotNum.ToString() + " Unit " + i.ToString() + " RangeDamageMin", 0);
+            PlayerPrefs.SetInt("Slot " + slotNum.ToString() + " Unit " + i.ToString() + " CounterAttack", 0);
             PlayerPrefs.SetInt("Slot " + slotNum.ToString() + " Unit " + i.ToString() + " MovementRange", 0);
             PlayerPrefs.SetFloat("Slot " + slotNum.ToString() + " Unit " + i.ToString() + " Courage", 0f);
         }

@@ -75,6 +75,7 @@ public class UINGUIGameOverMenu : MonoBehaviour {
 	public void OnMenuButton(){
 		Time.timeScale=1.0f;
 		UINGUI.instance.uiPauseMenu.enabled=true;
+		UINGUI.instance.uiPauseMenu.gameObject.SetActive(true);
 		UINGUI.instance.uiPauseMenu.OnMenuButton();
 	}
 	

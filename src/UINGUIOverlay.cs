@@ -228,7 +228,7 @@ public class UINGUIOverlay : MonoBehaviour {
 				// AP left over after walking the path. With 10 AP, a 3-tile path and 2 AP per
 				// tile, 4 AP remain. If the path costs the unit's whole AP or more, the value is
 				// zero or negative and the attack count is forced to "x0".
-				int APremaining = sUnit.AP-mvPathLength*sUnit.APCostMove;
+				int APremaining = (int)sUnit.AP-mvPathLength*sUnit.APCostMove;
 				if(APremaining>0){
 					
 					// Integer division truncates, so with 4 AP left and 3 AP per attack this shows

@@ -699,7 +699,7 @@ public class XPManager : MonoBehaviour
         {
             if (unit0.isPartyMember)
             {
-                LevelUpUnit(unit0CurrentXP, 0, unit0, unit0Levelled, unit0CurrentLvl, unit0APGainLbl, unit0APGainPerTurnLbl, unit0HPGainLbl
+                LevelUpUnit(unit0CurrentXP, 0, unit0, unit0Levelled, unit0CurrentLvl, unit0APGainLbl, unit0HPGainLbl, unit0APGainPerTurnLbl
                        , unit0LevelNumLbl, unit0StatBoost1, unit0StatBoost2, unit0StatBoost3);
             }
 
@@ -727,7 +727,7 @@ public class XPManager : MonoBehaviour
         {
             if (unit1.isPartyMember)
             {
-                LevelUpUnit(unit1CurrentXP, 1, unit1, unit1Levelled, unit1CurrentLvl, unit1APGainLbl, unit1APGainPerTurnLbl, unit1HPGainLbl
+                LevelUpUnit(unit1CurrentXP, 1, unit1, unit1Levelled, unit1CurrentLvl, unit1APGainLbl, unit1HPGainLbl, unit1APGainPerTurnLbl
                       , unit1LevelNumLbl, unit1StatBoost1, unit1StatBoost2, unit1StatBoost3);
 
             }
@@ -756,7 +756,7 @@ public class XPManager : MonoBehaviour
         {
             if (unit2.isPartyMember)
             {
-                LevelUpUnit(unit2CurrentXP, 2, unit2, unit2Levelled, unit2CurrentLvl, unit2APGainLbl, unit2APGainPerTurnLbl, unit2HPGainLbl
+                LevelUpUnit(unit2CurrentXP, 2, unit2, unit2Levelled, unit2CurrentLvl, unit2APGainLbl, unit2HPGainLbl, unit2APGainPerTurnLbl
                       , unit2LevelNumLbl, unit2StatBoost1, unit2StatBoost2, unit2StatBoost3);
 
             }
@@ -785,7 +785,7 @@ public class XPManager : MonoBehaviour
         {
             if (unit3.isPartyMember)
             {
-                LevelUpUnit(unit3CurrentXP, 3, unit3, unit3Levelled, unit3CurrentLvl, unit3APGainLbl, unit3APGainPerTurnLbl, unit3HPGainLbl
+                LevelUpUnit(unit3CurrentXP, 3, unit3, unit3Levelled, unit3CurrentLvl, unit3APGainLbl, unit3HPGainLbl, unit3APGainPerTurnLbl
                       , unit3LevelNumLbl, unit3StatBoost1, unit3StatBoost2, unit3StatBoost3);
 
             }
@@ -814,7 +814,7 @@ public class XPManager : MonoBehaviour
         {
             if (unit4.isPartyMember)
             {
-                LevelUpUnit(unit4CurrentXP, 4, unit4, unit4Levelled, unit4CurrentLvl, unit4APGainLbl, unit4APGainPerTurnLbl, unit4HPGainLbl
+                LevelUpUnit(unit4CurrentXP, 4, unit4, unit4Levelled, unit4CurrentLvl, unit4APGainLbl, unit4HPGainLbl, unit4APGainPerTurnLbl
                       , unit4LevelNumLbl, unit4StatBoost1, unit4StatBoost2, unit4StatBoost3);
 
             }
@@ -843,7 +843,7 @@ public class XPManager : MonoBehaviour
         {
             if (unit5.isPartyMember)
             {
-                LevelUpUnit(unit5CurrentXP, 5, unit5, unit5Levelled, unit5CurrentLvl, unit5APGainLbl, unit5APGainPerTurnLbl, unit5HPGainLbl
+                LevelUpUnit(unit5CurrentXP, 5, unit5, unit5Levelled, unit5CurrentLvl, unit5APGainLbl, unit5HPGainLbl, unit5APGainPerTurnLbl
                       , unit5LevelNumLbl, unit5StatBoost1, unit5StatBoost2, unit5StatBoost3);
 
             }
@@ -983,7 +983,7 @@ public class XPManager : MonoBehaviour
                     {
                         unit.courage += .05f;
                         statStrngs[i] = "+ 5 Morale";
-                        PlayerPrefs.SetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " Morale", PlayerPrefs.GetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " Morale") + .05f);
+                        PlayerPrefs.SetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " Courage", PlayerPrefs.GetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " Courage") + .05f);
                     }
                     else if (unit.isShooter)
                     {
@@ -1047,7 +1047,7 @@ public class XPManager : MonoBehaviour
                 {
                     unit.courage += .05f;
                     statStrngs[i] = "+ 5 Morale";
-                    PlayerPrefs.SetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " Morale", PlayerPrefs.GetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " Morale") + .05f);
+                    PlayerPrefs.SetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " Courage", PlayerPrefs.GetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " Courage") + .05f);
                 }
                 else if (myInts[i] == 8 || myInts[i] == 18 || myInts[i] == 28)
                 {
