@@ -73,15 +73,21 @@ public class ClassSelecterButton : MonoBehaviour {
             }
         }
         else {
+            pressed = false;
             instructionText.text = "You cannot select more than 6 characters for your party. Unselect one of your choices first to select this class.";
             classDescriptionLabel.text = " ";
         }
     }
 
     public void UnSelected() {
-        // Only the count drops; the stored class names stay, and the next Selected call writes
-        // into slot numSelected.
+        // This class leaves its slot and the later picks move up one, so the picks fill slots 0 to
+        // numSelected-1 and the next Selected call writes after them.
         if (tSelect.numSelected > 0) {
+            System.Collections.Generic.List<string> chosen = new System.Collections.Generic.List<string> { tSelect.unitChosen0, tSelect.unitChosen1, tSelect.unitChosen2, tSelect.unitChosen3, tSelect.unitChosen4, tSelect.unitChosen5 };
+            chosen.Remove(unitClass);
+            chosen.Add(null);
+            tSelect.unitChosen0 = chosen[0]; tSelect.unitChosen1 = chosen[1]; tSelect.unitChosen2 = chosen[2];
+            tSelect.unitChosen3 = chosen[3]; tSelect.unitChosen4 = chosen[4]; tSelect.unitChosen5 = chosen[5];
             spotLight.SetActive(false);
             tSelect.numSelected -= 1;
             if ((6 - tSelect.numSelected) > 0) {

@@ -20,6 +20,7 @@ public class CompleteTeamSelect : MonoBehaviour {
             PlayerPrefs.SetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit3 Class", tSelect.unitChosen3);
             PlayerPrefs.SetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit4 Class", tSelect.unitChosen4);
             PlayerPrefs.SetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit5 Class", tSelect.unitChosen5);
+            PlayerPrefs.SetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Occupy Status", "true");
 
             Resources.UnloadUnusedAssets();
 

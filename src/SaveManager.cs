@@ -24,6 +24,8 @@ public class SaveManager : MonoBehaviour //saving functions are mostly here...
         //this used to be a set string. Now, it's a list that only adds a given level when that explanation has been given
 
         PlayerPrefs.SetString("Slot " + slotNum.ToString() + " LevelInProgress", "StoryQ1");
+        PlayerPrefs.SetString("Slot " + slotNum.ToString() + " Override nextScene", string.Empty);
+        PlayerPrefs.SetString("Slot " + slotNum.ToString() + " Quest In Progress", "false");
         // The quest key is written twice when isPD is set. The second write wins, so PD slots
         // start at "C1" and other slots start at "C1Q1".
         PlayerPrefs.SetString("Slot " + slotNum.ToString() + " ActiveQuestNum", "C1Q1");
@@ -57,6 +59,7 @@ public class SaveManager : MonoBehaviour //saving functions are mostly here...
         // already run, so the value still goes into the slot being created.
         PlayerPrefs.SetString("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Temple Explanation Given", string.Empty);
         //will check existence of this item to see if the temple information needs to load...the "Given" text will exist if we've done this already
+        PlayerPrefs.SetString("Slot " + slotNum.ToString() + " Tavern Explanation Given", string.Empty);
 
         //these variables are used to provide training dialogue, but only played once...
         PlayerPrefs.SetString("Slot " + slotNum.ToString() + "Training Level A Played", string.Empty);
@@ -85,6 +88,8 @@ public class SaveManager : MonoBehaviour //saving functions are mostly here...
         PlayerPrefs.SetString("Slot " + slotNum.ToString() + " Unit3 Class", "None");
         PlayerPrefs.SetString("Slot " + slotNum.ToString() + " Unit4 Class", "None");
         PlayerPrefs.SetString("Slot " + slotNum.ToString() + " Unit5 Class", "None");
+        // No party yet: the slot lists as EMPTY until the team select marks it in use.
+        PlayerPrefs.SetString("Slot " + slotNum.ToString() + " Occupy Status", "false");
 
         // All five C-story entries begin as "Unlocked".
         PlayerPrefs.SetString("Slot " + slotNum.ToString() + " C1 Status", "Unlocked"); //C-Story progress markers

@@ -31,7 +31,8 @@ public class UIConfirmDialog : UIManager
     {
         NGUITools.SetActive(gameObject, true);
         // With bonusSpeedOpen 0.2 the dialog opens in 0.3 s and closes in 0.7 s.
-        TweenAlpha.Begin(gameObject, 0.5f - bonusSpeedOpen, 1.0f);
+        // A close still fading left a one-shot ResetUI on this tween; reopening drops it.
+        EventDelegate.Remove(TweenAlpha.Begin(gameObject, 0.5f - bonusSpeedOpen, 1.0f).onFinished, ResetUI);
  
         TweenTransform newTween = TweenTransform.Begin(mainDialog, 0.5f - bonusSpeedOpen, openPoint);
         newTween.eventReceiver = gameObject;

@@ -144,8 +144,11 @@ public class UICredits : UIManager
     public void CloseUI()
     {
         // Starts the current entry's exit; its NextCredit callback can still fire while the panel
-        // is closing.
-        SuppressCredit();
+        // is closing. Before the first entry (the bar still sliding in) there is none to start.
+        if (currentEntry != null)
+        {
+            SuppressCredit();
+        }
         controlsEnabled = false;
         TweenAlpha.Begin(gameObject, 0.5f, 0);
 

@@ -30,7 +30,8 @@ public class UIStatistics : UIManager {
 	
 	public void OpenUI() {
 		NGUITools.SetActive(this.gameObject, true);
-		TweenAlpha.Begin(this.gameObject, 0.5f, 1.0f, 0.0f);
+		// A close still pending (or begun while hidden) left a one-shot ResetUI on this tween; reopening drops it.
+		EventDelegate.Remove(TweenAlpha.Begin(this.gameObject, 0.5f, 1.0f, 0.0f).onFinished, ResetUI);
         TweenTransform tweenTR = TweenTransform.Begin(mainDialog, 0.5f, openPoint);
 		tweenTR.method = UITweener.Method.EaseOut;
 		tweenTR.eventReceiver = this.gameObject;

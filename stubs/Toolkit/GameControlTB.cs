@@ -168,27 +168,28 @@ public class GameControlTB : MonoBehaviour {
 		PlayerPrefs.Save();
 	}
 
-	// After a campaign level: progress through ProgressManager, one more level available, then nextScene (or camp).
+	// After a campaign level: the completion recorded, then nextScene (or camp).
 	public static void LoadNextScene () {
-		ProgressManager progress=FindObjectOfType<ProgressManager>();
-		if(progress!=null && !progress.isBonusLevel){
-			progress.UpdateLevelProgress();
-			progress.OverrideNextLevel();
-		}
-		RecordCompletion(progress);
+		RecordCompletion(FindObjectOfType<ProgressManager>());
 		string next=instance!=null ? instance.nextScene : "";
 		LeaveTo(string.IsNullOrEmpty(next) ? CampScene() : next);
 	}
 
-	// After a bonus level: marks the extra mission completed and returns to camp.
+	// After a bonus level, or a campaign level left for the camp: the completion recorded, then the camp.
 	public static void UpdateCompletionAndReturnToCamp () {
 		RecordCompletion(FindObjectOfType<ProgressManager>());
 		LeaveTo(CampScene());
 	}
 
-	// A numbered bonus level unlocks the levels up to the next one; any other completion unlocks one more.
+	// A campaign level's progress goes through ProgressManager, and its quest stays in progress (ResumeLastLevel)
+	// until its last level. A numbered bonus level unlocks the levels up to the next one; any other completion one more.
 	static void RecordCompletion (ProgressManager progress) {
 		string slot="Slot "+PlayerPrefs.GetInt("ActiveSlot");
+		if(progress!=null && !progress.isBonusLevel){
+			progress.UpdateLevelProgress();
+			progress.OverrideNextLevel();
+			PlayerPrefs.SetString(slot+" Quest In Progress", progress.isFinalQuestLevel ? "false" : "true");
+		}
 		int available=Mathf.Max(1, PlayerPrefs.GetInt(slot+" CampaignLevelsAvailable"));
 		if(progress!=null && progress.isBonusLevel && progress.bonusNum>0){
 			PlayerPrefs.SetString(slot+" Extra Mission "+progress.bonusNum+" Completed", "true");
