@@ -101,7 +101,8 @@ public class CharacterSwitchButton : MonoBehaviour {
 			PlayerPrefs.SetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " u" + charNum.ToString () + "BackPackItem_ItemLevel_" + openSpot.ToString (), PlayerPrefs.GetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " u" + charNum.ToString () + "ShieldSlotItemLevel"));
 			PlayerPrefs.SetString ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " u" + charNum.ToString () + "BackPackItem_Quality_" + openSpot.ToString (), PlayerPrefs.GetString ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " u" + charNum.ToString () + "ShieldSlotQuality"));
 			
-			openSpot++;
+			// The weapon goes to the next "Empty" entry, so an item after a gap is not overwritten.
+			do { openSpot++; } while (openSpot < maxBackPackItems && PlayerPrefs.GetString ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " u" + charNum.ToString () + "BackPackItem_Quality_" + openSpot.ToString ()) != "Empty");
 			
 			// When the weapon and shield share a base item ID, only the shield's copy is stored,
 			// presumably because one two-handed item fills both slots. The weapon slot is still

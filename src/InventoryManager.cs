@@ -456,9 +456,8 @@ public partial class InventoryManager : MonoBehaviour
 			}
 			else if (invStat2.id == InvStat.Identifier.HP)
 			{
-				// Current HP is not reduced here. A unit whose current HP is above the lowered
-				// fullHP keeps the higher value after this method returns.
 				unitTB.fullHP -= (float)invStat2.amount;
+				unitTB.HP -= (float)invStat2.amount;
 			}
 			else if (invStat2.id == InvStat.Identifier.HPRegenMax)
 			{

@@ -73,16 +73,14 @@ public class ShopManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Hides the icon of every vendor item the player cannot afford. Only slots whose icon is
-	/// already enabled are checked, so an icon hidden here stays hidden even after the player gains
-	/// gold.
+	/// Hides the icon of every vendor item the player cannot afford, and shows it again once they can.
 	/// </summary>
 	public void RefreshBackBackHighlights(){
 		Debug.Log ("HIGHLIGHTS REFRESHED");
 		storageSlots = vendorBackPack.GetComponentsInChildren<UIStorageSlot> (); 
 		
 		for (int i = 0; i < storageSlots.Length; i++) {
-			if(storageSlots[i].icon.enabled){
+			if(storageSlots[i].gameItem != null){
 				if (iManager.CalculateValue(storageSlots[i].gameItem) > playerCash){
 					storageSlots[i].icon.enabled = false;
 				} else {
@@ -94,7 +92,7 @@ public class ShopManager : MonoBehaviour {
 		storageSlots = vendorBackPackCheap.GetComponentsInChildren<UIStorageSlot>(); 
 		
 		for (int i = 0; i < storageSlots.Length; i++) {
-			if(storageSlots[i].icon.enabled){
+			if(storageSlots[i].gameItem != null){
 				if (iManager.CalculateValue(storageSlots[i].gameItem) > playerCash){
 					storageSlots[i].icon.enabled = false;
 				} else {
@@ -106,7 +104,7 @@ public class ShopManager : MonoBehaviour {
 		storageSlots = vendorBackPackPrem.GetComponentsInChildren<UIStorageSlot>(); 
 		
 		for (int i = 0; i < storageSlots.Length; i++) {
-			if(storageSlots[i].icon.enabled){
+			if(storageSlots[i].gameItem != null){
 				if (iManager.CalculateValue(storageSlots[i].gameItem) > playerCash){
 					storageSlots[i].icon.enabled = false;
 				} else {
