@@ -159,9 +159,9 @@ public class AttackInstance
             // The float Range with dmgHigh + 1, then the int cast, rolls roughly dmgLow..dmgHigh.
             // For example, min 4, max 8, a roll of 6.7 and a modifier of 1.5 give 10.
             damage = (int)(Random.Range(dmgLow, dmgHigh + 1) * dmgTypeModifier);
-            // Reduction never takes damage below dmgLow. For example, 10 - 3 gives 7, but 10 - 8
-            // gives 4.
-            damage = (int)Mathf.Clamp(damage - targetUnit.GetDmgReduc(), dmgLow, damage);
+            // Reduction never takes damage below dmgLow times the modifier, the low end the target
+            // box shows. For example, 10 - 3 gives 7, but 10 - 8 gives 6.
+            damage = (int)Mathf.Clamp(damage - targetUnit.GetDmgReduc(), (int)(dmgLow * dmgTypeModifier), damage);
 
             if (isCounterAttack == false)
                 UINGUI.instance.AddLogMessage(srcUnit.unitName + " attacked " + targetUnit.unitName + " for " + (damage) + ".");

@@ -85,14 +85,14 @@ public class EquipmentManager : MonoBehaviour
             // right tile if that order matches the order used when saving.
             foreach (Tile t in GridManager.GetAllTiles())
             {
-                if (PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Occupied Status") == 1)
+                if (PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Occupied Status") == 1)
                 {
                     // A tile saved as occupied may hold no unit now; such tiles are skipped, but
                     // yy still advances.
                     if ((Object)t.unit != (Object)null)
                     {
-                        t.unit.HP = PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Unit HP");
-                        t.unit.AP = PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Unit AP");
+                        t.unit.HP = PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Unit HP");
+                        t.unit.AP = PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Unit AP");
                      }
                 }
                 yy += 1;

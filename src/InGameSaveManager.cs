@@ -11,6 +11,7 @@ using PlayerPrefs = PreviewLabs.PlayerPrefs;
 public class InGameSaveManager : MonoBehaviour {
 
 	public void SaveBattleInProgress(){
+		PlayerPrefs.SetInt("ActiveSlot", UnityEngine.PlayerPrefs.GetInt("ActiveSlot"));	// the slot SaveManager made active
 		// Stores the next round number; load assigns it straight back, so a save taken in round N
 		// resumes at N + 1.
 		PlayerPrefs.SetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString () + " Round Counter", GameControlTB.roundCounter + 1);
@@ -152,6 +153,7 @@ public class InGameSaveManager : MonoBehaviour {
 	/// collectibles tile by tile, replays perk unlocks, then sets HP last.
 	/// </summary>
 	public void LoadBattleInProgress(){
+		PlayerPrefs.SetInt("ActiveSlot", UnityEngine.PlayerPrefs.GetInt("ActiveSlot"));	// the slot SaveManager made active
 		// Stays true only while loading, so other code can tell a restore apart from normal play.
 		GameControlTB.instance.battleLoadedFromSave = true;
 		Debug.Log ("Load Battle In Progress Entered");
@@ -377,6 +379,7 @@ public class InGameSaveManager : MonoBehaviour {
 	/// Only the perk unlock flags are reset; every other key for the slot keeps its old value.
 	/// </summary>
 	public void ClearBattleInProgressData(){
+		PlayerPrefs.SetInt("ActiveSlot", UnityEngine.PlayerPrefs.GetInt("ActiveSlot"));	// the slot SaveManager made active
         if (PerkManagerTB.instance != null)
         {
             int perkCounter = 0;

@@ -56,9 +56,9 @@ public class PatrolManager : MonoBehaviour {
 		if (!roundOne){
 			if (delayArrival){
 				arrivalTurn--;
-				// The delay counts down once per call and stops at exactly zero; an arrivalTurn of
-				// 0 or less at the start never reaches it.
-				if (arrivalTurn == 0){
+				// The delay counts down once per call and stops at zero, or below it when a resumed
+				// battle restored an arrival turn already reached.
+				if (arrivalTurn <= 0){
 					delayArrival = false;
 				}
 			}

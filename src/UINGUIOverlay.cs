@@ -565,10 +565,9 @@ public class UINGUIOverlay : MonoBehaviour {
 		List<UnitTB> units=UnitControl.GetAllUnit();
 		
 		
-		// The first unit reuses the template overlay, and every later unit gets a clone. This
-		// keeps unitOverlays[i] lined up with units[i] only while the list holds just the template
-		// when this runs. Calling it again appends more clones, and the faction-icon lines below
-		// then index entries that no longer match those units.
+		// The first unit reuses the template overlay, and every later unit gets a clone. Calling it
+		// again (a resumed battle) appends more clones, so the faction icon goes on the overlay
+		// just reused or cloned.
 		for(int i=0; i<units.Count; i++){
 			if(i==0){
 
@@ -590,12 +589,12 @@ public class UINGUIOverlay : MonoBehaviour {
 			
 			Texture icon=UnitControl.GetFactionIcon(units[i].factionID);
 			if(icon!=null){
-				unitOverlays[i].spIcon.spriteName=icon.name;
+				unitOverlays[i==0 ? 0 : unitOverlays.Count-1].spIcon.spriteName=icon.name;
 			}
 			else{
-				unitOverlays[i].spIcon.color=UnitControl.GetFactionColor(units[i].factionID);
+				unitOverlays[i==0 ? 0 : unitOverlays.Count-1].spIcon.color=UnitControl.GetFactionColor(units[i].factionID);
 			}
-			unitOverlays[i].spCover.enabled=false;
+			unitOverlays[i==0 ? 0 : unitOverlays.Count-1].spCover.enabled=false;
 		}
 	}
 

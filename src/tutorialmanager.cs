@@ -12,7 +12,7 @@ public class TutorialManager: MonoBehaviour
     public string origText;
     public UILabel tutLbl;
     /// <summary>
-    /// Page index, starting at 0 by default. OnNext and OnPrev keep it between 0 and 16.
+    /// Page index, starting at 0 by default. OnNext and OnPrev keep it between 0 and 15.
     /// </summary>
     public int progress { get; set; }
 
@@ -116,11 +116,11 @@ public class TutorialManager: MonoBehaviour
 
     /// <summary>
     /// Moves forward one page and redraws. Calls at the top end are ignored, so progress never goes
-    /// past 16.
+    /// past 15.
     /// </summary>
     public void OnNext()
     {
-        if (progress < 16)
+        if (progress < 15)
         {
             progress++;
             UpdateText();

@@ -7,11 +7,8 @@ public class GridManager : MonoBehaviour {
 
 	public delegate void HoverTileEnterHandler(Tile tile);
 	public delegate void HoverTileExitHandler();
-	public delegate void UnitInfoHandler(UnitTB unit);
 	public static event HoverTileEnterHandler onHoverTileEnterE;
 	public static event HoverTileExitHandler onHoverTileExitE;
-	// Raised by Tile.OnRightClick on a tile holding a unit: show that unit's info.
-	public static event UnitInfoHandler onUnitInfoE;
 
 	public static GridManager instance;
 	public static List<Tile> hostileList = new List<Tile>();
@@ -56,7 +53,6 @@ public class GridManager : MonoBehaviour {
 
 	public static void HoverEnter (Tile tile) { if (onHoverTileEnterE != null) onHoverTileEnterE(tile); }
 	public static void HoverExit () { if (onHoverTileExitE != null) onHoverTileExitE(); }
-	public static void ShowUnitInfo (UnitTB unit) { if (onUnitInfoE != null) onUnitInfoE(unit); }
 }
 
 public class Tile : MonoBehaviour {
@@ -82,7 +78,8 @@ public class Tile : MonoBehaviour {
 	public void ClearUnit () { unit = null; }
 
 	public void ManualSelect () { GridManager.Select(this); }
-	public void OnRightClick () { if (unit != null) GridManager.ShowUnitInfo(unit); }
+	// Shows the unit on this tile in the battle's unit info panel.
+	public void OnRightClick () { if (unit != null) UINGUI.instance.uiUnitInfo.Show(unit); }
 
 	void OnMouseEnter () { GridManager.HoverEnter(this); }
 	void OnMouseExit () { GridManager.HoverExit(); }
