@@ -86,8 +86,8 @@ public class UIUpgrades : UIManager {
 		listDialog.GetComponent<UIPanel>().alpha = 0.0f;
 		// Each panel starts 1 degree opposite to its open angle, so opening turns it across the
 		// centre.
-		purchaseDialog.transform.localRotation = Quaternion.Euler(0.0f, 1.0f, 0.0f);
-		listDialog.transform.localRotation = Quaternion.Euler(0.0f, -1.0f, 0.0f);
+		purchaseDialog.transform.localRotation = Quaternion.Euler(0.0f, -1.0f, 0.0f);
+		listDialog.transform.localRotation = Quaternion.Euler(0.0f, 1.0f, 0.0f);
 		controlsEnabled = false;
 		GetComponent<UIPanel>().alpha = 0.0f;
 		NGUITools.SetActive(this.gameObject, false);

@@ -40,7 +40,7 @@ namespace TransitionalObjects {
 				}
 			}
 			for (int i = 0; i < parent.affectedCanvasGroups.Length; i++) {
-				parent.affectedCanvasGroups[i].alpha = transitionPercentage * parent.childrenMaxAlpha[parent.imageStartIndex + i];
+				parent.affectedCanvasGroups[i].alpha = transitionPercentage * parent.childrenMaxAlpha[parent.imageStartIndex + parent.affectedImages.Length + i];
 			}
 			for (int i = 0; i < parent.affectedRenderers.Length; i++) {
 				// Reading .material gives each renderer its own material instance, so shared
