@@ -10,7 +10,6 @@ public class EffectItem : NGUIItem {
 	[HideInInspector] public UISprite spIcon;
 	
 	public void Init () {
-		rootT=rootObj.transform;
 		spIcon=FindIcon();
 	}
 	

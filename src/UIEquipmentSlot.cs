@@ -27,14 +27,12 @@ public class UIEquipmentSlot : UIItemSlot {
 		get { return equipment != null ? equipment.GetItem(slot) : null; }
 		set {
 			if (equipment != null) equipment.Replace(slot, value);
-			hasItem = value != null;
 		}
 	}
 
 	protected override InvGameItem Replace (InvGameItem item) {
 		if (item != null && (item.baseItem == null || item.baseItem.slot != slot)) return item;
 		InvGameItem prev = equipment.Replace(slot, item);
-		hasItem = item != null;
 
 		InventoryManager im = manager;
 		if (im != null && im.equipSlots.Contains(this) && owningUnitNum < im.p1Units.Count && im.p1Units[owningUnitNum] != null) {

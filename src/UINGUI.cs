@@ -165,11 +165,6 @@ public class UINGUI : MonoBehaviour {
 		return instance!=null && instance.enablePerkMenu && PerkManagerTB.instance!=null;
 	}
 	
-	public void OnPerkMenuButton () {
-		if(uiPerkMenu.isOn) uiPerkMenu.Hide();
-		else uiPerkMenu.Show();
-	}
-	
 	public void OnInvenMenuButton () {
 		if(uiInvMenu.isOn) uiInvMenu.Hide();
 		else uiInvMenu.Show();

@@ -21,11 +21,6 @@ public class EventDelegate {
 		return del;
 	}
 
-	public static void Set (List<EventDelegate> list, Callback callback) {
-		list.Clear();
-		Add(list, callback);
-	}
-
 	public static bool Remove (List<EventDelegate> list, Callback callback) {
 		return list.RemoveAll(d => d.callback == callback) > 0;
 	}

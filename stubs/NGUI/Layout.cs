@@ -6,13 +6,12 @@ using UnityEngine;
 public class UIAnchor : MonoBehaviour {
 }
 
-// Places the active children in sibling order, cell after cell, maxPerLine to a line (0: one
-// line); repositionNow does it at the next Update.
+// Places the active children in sibling order, cell after cell, on one line; repositionNow does it
+// at the next Update.
 public class UIGrid : MonoBehaviour {
 	public enum Arrangement { Horizontal, Vertical }
 
 	public Arrangement arrangement = Arrangement.Horizontal;
-	public int maxPerLine;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 	public bool repositionNow;
@@ -28,8 +27,8 @@ public class UIGrid : MonoBehaviour {
 		for (int c = 0; c < transform.childCount; c++) {
 			Transform child = transform.GetChild(c);
 			if (!child.gameObject.activeSelf) continue;
-			int line = maxPerLine > 0 ? i / maxPerLine : 0;
-			int cell = maxPerLine > 0 ? i % maxPerLine : i;
+			int line = 0;
+			int cell = i;
 			if (arrangement == Arrangement.Vertical) {
 				int t = line;
 				line = cell;
@@ -42,10 +41,9 @@ public class UIGrid : MonoBehaviour {
 }
 
 // Places the active children in sibling order in rows of `columns` (0: one row). A column is as
-// wide, and a row as tall, as its largest child widget, plus padding on each side.
+// wide, and a row as tall, as its largest child widget.
 public class UITable : MonoBehaviour {
 	public int columns;
-	public Vector2 padding;
 
 	public void Reposition () {
 		List<Transform> items = new List<Transform>();
@@ -64,10 +62,10 @@ public class UITable : MonoBehaviour {
 		for (int i = 0; i < items.Count; i++) {
 			if (i % cols == 0 && i > 0) {
 				x = 0f;
-				y -= heights[i / cols - 1] + 2f * padding.y;
+				y -= heights[i / cols - 1];
 			}
-			items[i].localPosition = new Vector3(x + padding.x, y - padding.y, items[i].localPosition.z);
-			x += widths[i % cols] + 2f * padding.x;
+			items[i].localPosition = new Vector3(x, y, items[i].localPosition.z);
+			x += widths[i % cols];
 		}
 	}
 }

@@ -3,15 +3,13 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // Moves tweenFactor from 0 to 1 (forward) or back (reverse) over duration seconds of unscaled time,
-// after delay, and applies the eased factor to its target every Update. A Once tween that reaches
+// after delay, and applies the eased factor to its target every Update. A tween that reaches
 // its end disables itself, runs onFinished (one-shot entries are removed) and sends
 // callWhenFinished to eventReceiver. The delay counts again each time the tween is enabled or begun.
 public abstract class UITweener : MonoBehaviour {
 	public enum Method { Linear, EaseIn, EaseOut, EaseInOut }
-	public enum Style { Once, Loop, PingPong }
 
 	public Method method = Method.Linear;
-	public Style style = Style.Once;
 	public float duration = 1f;
 	public float delay;
 	public float tweenFactor;
@@ -41,17 +39,9 @@ public abstract class UITweener : MonoBehaviour {
 			dt = -waitLeft;
 		}
 		tweenFactor += (duration > 0f ? dt / duration : 1f) * (forward ? 1f : -1f);
-		bool done = false;
-		if (style == Style.Once) {
-			// Within 1e-4 of the end counts as there: summed frame times fall a little short.
-			done = forward ? tweenFactor >= 0.9999f : tweenFactor <= 0.0001f;
-			tweenFactor = done ? (forward ? 1f : 0f) : Mathf.Clamp01(tweenFactor);
-		} else if (style == Style.Loop) {
-			tweenFactor -= Mathf.Floor(tweenFactor);
-		} else if (tweenFactor > 1f || tweenFactor < 0f) {
-			tweenFactor = tweenFactor > 1f ? 2f - tweenFactor : -tweenFactor;
-			forward = !forward;
-		}
+		// Within 1e-4 of the end counts as there: summed frame times fall a little short.
+		bool done = forward ? tweenFactor >= 0.9999f : tweenFactor <= 0.0001f;
+		tweenFactor = done ? (forward ? 1f : 0f) : Mathf.Clamp01(tweenFactor);
 		Sample(tweenFactor);
 		if (!done) return;
 		enabled = false;
@@ -195,9 +185,8 @@ public class TweenRotation : UITweener {
 	}
 }
 
-// Moves, turns and scales the object from `from` (or where Begin found it) to `to`, in world space.
+// Moves, turns and scales the object from where Begin found it to `to`, in world space.
 public class TweenTransform : UITweener {
-	public Transform from;
 	public Transform to;
 	Vector3 startPos;
 	Quaternion startRot = Quaternion.identity;
@@ -205,11 +194,6 @@ public class TweenTransform : UITweener {
 
 	protected override void OnUpdate (float f) {
 		if (to == null) return;
-		if (from != null) {
-			startPos = from.position;
-			startRot = from.rotation;
-			startScale = from.localScale;
-		}
 		transform.position = Vector3.Lerp(startPos, to.position, f);
 		transform.rotation = Quaternion.Slerp(startRot, to.rotation, f);
 		transform.localScale = Vector3.Lerp(startScale, to.localScale, f);
@@ -217,7 +201,6 @@ public class TweenTransform : UITweener {
 
 	public static TweenTransform Begin (GameObject go, float duration, Transform to) {
 		TweenTransform tween = Begin<TweenTransform>(go, duration);
-		tween.from = null;
 		tween.to = to;
 		tween.startPos = go.transform.position;
 		tween.startRot = go.transform.rotation;
@@ -261,18 +244,12 @@ public class TweenColor : UITweener {
 	}
 }
 
-// Plays the tweens on tweenTarget (else on its own object), and on its children with includeChildren.
+// Plays the tweens on its own object.
 public class UIPlayTween : MonoBehaviour {
-	public GameObject tweenTarget;
-	public bool includeChildren;
-	public bool resetOnPlay;
-
 	public void Play (bool forward) {
-		GameObject go = tweenTarget != null ? tweenTarget : gameObject;
-		UITweener[] tweens = includeChildren ? go.GetComponentsInChildren<UITweener>() : go.GetComponents<UITweener>();
+		UITweener[] tweens = gameObject.GetComponents<UITweener>();
 		foreach (UITweener tween in tweens) {
 			tween.Play(forward);
-			if (resetOnPlay) tween.ResetToBeginning();
 		}
 	}
 }

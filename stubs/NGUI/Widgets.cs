@@ -19,13 +19,13 @@ public class UILabel : UIWidget {
 	public int fontSize = 20;
 	public Font trueTypeFont;
 
-	// Estimated size of the printed text: half the font size per character of the longest line.
+	// Estimated width of the printed text: half the font size per character of the longest line.
 	public Vector2 printedSize {
 		get {
 			string[] lines = (text ?? "").Split('\n');
 			int longest = 0;
 			foreach (string line in lines) longest = Mathf.Max(longest, line.Length);
-			return new Vector2(longest * fontSize * 0.5f, lines.Length * fontSize);
+			return new Vector2(longest * fontSize * 0.5f);
 		}
 	}
 }

@@ -16,4 +16,4 @@ public enum _AttackAPCostRule { None, PerAttack }
 
 public enum _LoadMode { UsePersistentData, UseCurrentData }
 
-public enum _GameMode { Normal, Custom }
+public enum _GameMode { Normal }

@@ -19,7 +19,6 @@ public class GridManager : MonoBehaviour {
 
 	void Awake () {
 		instance = this;
-		hostileList = new List<Tile>();
 		if (allTiles.Count == 0) allTiles.AddRange(FindObjectsOfType(typeof(Tile)) as Tile[]);
 		allTiles = allTiles.OrderBy(t => t.pos.z).ThenBy(t => t.pos.x).ToList();
 	}

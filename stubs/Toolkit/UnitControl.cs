@@ -20,8 +20,8 @@ public class UnitControl : MonoBehaviour {
 
 	public static UnitControl instance;
 	public static UnitTB selectedUnit;
-	// Left empty, it is filled with the scene's units; each unit is put in its faction's list (made if
-	// missing), and the factions are sorted by ID.
+	// Left empty, it is filled with the scene's units; a faction is made for each unit's factionID
+	// missing from allFactionList, and the factions are sorted by ID.
 	public List<UnitTB> allUnits = new List<UnitTB>();
 	public List<Faction> allFactionList = new List<Faction>();
 
@@ -36,7 +36,6 @@ public class UnitControl : MonoBehaviour {
 				faction.factionID = unit.factionID;
 				allFactionList.Add(faction);
 			}
-			if (!faction.allUnitList.Contains(unit)) faction.allUnitList.Add(unit);
 		}
 		allFactionList.Sort((a, b) => a.factionID.CompareTo(b.factionID));
 	}
@@ -57,8 +56,8 @@ public class UnitControl : MonoBehaviour {
 	public static Color GetFactionColor (int factionID) { Faction f = GetFaction(factionID); return f != null ? f.color : Color.white; }
 	public static Texture GetFactionIcon (int factionID) { Faction f = GetFaction(factionID); return f != null ? f.icon : null; }
 
-	// Places a copy of the prefab on the tile for the faction (and in the faction's list); the caller
-	// adds it to GetAllUnit() and GridManager.hostileList. Under fog of war it starts unseen.
+	// Places a copy of the prefab on the tile for the faction; the caller adds it to GetAllUnit() and
+	// GridManager.hostileList. Under fog of war it starts unseen.
 	public static void InsertUnit (UnitTB prefab, Tile tile, int factionID, int delay) {
 		GameObject obj = (GameObject)Instantiate(prefab.gameObject, tile.pos, Quaternion.identity);
 		UnitTB unit = obj.GetComponent<UnitTB>();
@@ -66,17 +65,11 @@ public class UnitControl : MonoBehaviour {
 		unit.occupiedTile = tile;
 		tile.unit = unit;
 		if (GameControlTB.instance != null && GameControlTB.instance.enableFogOfWar) unit.visibleToPlayer = false;
-		Faction faction = GetFaction(factionID);
-		if (faction != null) faction.allUnitList.Add(unit);
 		if (onNewUnitInRuntimeE != null) onNewUnitInRuntimeE(unit);
 	}
 
 	public static void ChangeUnitFaction (UnitTB unit, int factionID) {
-		if (instance != null) foreach (Faction f in instance.allFactionList) f.allUnitList.Remove(unit);
 		unit.factionID = factionID;
-		Faction faction = GetFaction(factionID);
-		if (faction != null) faction.allUnitList.Add(unit);
-		unit.AssignUnitIndicatorColour();
 		if (onUnitFactionChangedE != null) onUnitFactionChangedE(unit);
 	}
 
@@ -84,7 +77,6 @@ public class UnitControl : MonoBehaviour {
 	public static void RemoveUnit (UnitTB unit) {
 		if (instance != null) {
 			instance.allUnits.Remove(unit);
-			foreach (Faction f in instance.allFactionList) f.allUnitList.Remove(unit);
 		}
 		if (unit.occupiedTile != null && unit.occupiedTile.unit == unit) unit.occupiedTile.unit = null;
 		if (selectedUnit == unit) UnitTB.Deselect();

@@ -31,7 +31,6 @@ public class UnitTB : MonoBehaviour {
 	public _AttackMode attackMode;
 	public Tile occupiedTile;
 	public XPManager xpMgr;
-	public Color indicatorColour = Color.white;
 	// HP and AP that unlocked perks added (PerkManagerTB.UnlockPerk), taken off when a battle is saved.
 	public float perkHP, perkAP;
 	public List<int> abilityIDList = new List<int>();
@@ -138,7 +137,7 @@ public class UnitTB : MonoBehaviour {
 		rangeDamageMax = Mathf.RoundToInt(rangeDamageMax * mod);
 	}
 
-	public void AssignUnitIndicatorColour () { indicatorColour = UnitControl.GetFactionColor(factionID); }
+	public void AssignUnitIndicatorColour () { }
 
 	public void RotateToUnit (UnitTB target) {
 		Vector3 dir = target.transform.position - transform.position;
@@ -205,11 +204,10 @@ public class AnimationTB {
 	public void PlayMechAbility (int index) { mechAbilitiesPlayed.Add(index); }
 }
 
-// Records the voice lines asked for.
+// Voice lines: none is played.
 [Serializable]
 public class AudioTB {
-	public int enemiesArrivedCount;
-	public void playEnemiesArrived () { enemiesArrivedCount++; }
+	public void playEnemiesArrived () { }
 }
 
 public class ShootObjectTB : MonoBehaviour {

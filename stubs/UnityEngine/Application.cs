@@ -5,41 +5,32 @@ using System.IO;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine {
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
-
 	public static class Application {
 		// Set by Quit; the host ends its loop on it (FrameDriver.Run/RunFor stop too).
 		public static bool quitRequested { get; internal set; }
 		public static void Quit() { quitRequested = true; PlayerPrefs.Save(); }
-		public static RuntimePlatform platform {
-			get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer; }
-		}
-		public static bool isMobilePlatform { get { return false; } }
-		public static bool isEditor { get { return false; } }
 		public static string loadedLevelName { get { return SceneManager.GetActiveScene().name; } }
 		public static string productName { get { return "TacticsRPG"; } }
 		public static string persistentDataPath {
 			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), productName); }
 		}
-		public static int targetFrameRate { get; set; } = -1;
 	}
 
 	public struct Resolution {
-		public int width, height, refreshRate;
-		public override string ToString() { return width + " x " + height + " @ " + refreshRate + "Hz"; }
+		public int width, height;
 	}
 
 	public static class Screen {
 		static readonly Resolution[] list = {
-			new Resolution { width = 1280, height = 720, refreshRate = 60 }, new Resolution { width = 1366, height = 768, refreshRate = 60 },
-			new Resolution { width = 1600, height = 900, refreshRate = 60 }, new Resolution { width = 1920, height = 1080, refreshRate = 60 } };
+			new Resolution { width = 1280, height = 720 }, new Resolution { width = 1366, height = 768 },
+			new Resolution { width = 1600, height = 900 }, new Resolution { width = 1920, height = 1080 } };
 		public static Resolution[] resolutions { get { return (Resolution[])list.Clone(); } }
 		public static Resolution currentResolution { get; private set; } = list[3];
 		public static int width { get { return currentResolution.width; } }
 		public static int height { get { return currentResolution.height; } }
 		public static bool fullScreen { get; set; } = true;
 		public static void SetResolution(int width, int height, bool fullscreen) {
-			currentResolution = new Resolution { width = width, height = height, refreshRate = 60 };
+			currentResolution = new Resolution { width = width, height = height };
 			fullScreen = fullscreen;
 		}
 	}
@@ -50,7 +41,6 @@ namespace UnityEngine {
 		public static string[] names { get { return (string[])levelNames.Clone(); } }
 		public static int GetQualityLevel() { return level; }
 		public static void SetQualityLevel(int index) { level = Mathf.Clamp(index, 0, levelNames.Length - 1); }
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { SetQualityLevel(index); }
 	}
 
 	public static class SystemInfo {
@@ -71,13 +61,10 @@ namespace UnityEngine {
 			Object a;
 			if (assets.TryGetValue(path, out a) && a) {
 				if (type.IsInstanceOfType(a)) return a;
-				if (a is GameObject && typeof(Component).IsAssignableFrom(type) && ((GameObject)a).GetComponent(type) != null) return ((GameObject)a).GetComponent(type);
 			}
 			string name = path.Substring(path.LastIndexOf('/') + 1);
 			if (type.IsAssignableFrom(typeof(GameObject))) a = FrameDriver.NewPrefab(name);
-			else if (typeof(Component).IsAssignableFrom(type)) return FrameDriver.NewPrefab(name).AddComponent(type);
-			else if (!type.IsAbstract) { a = (Object)Activator.CreateInstance(type, true); a.name = name; }
-			else return null;
+			else { a = (Object)Activator.CreateInstance(type, true); a.name = name; }
 			if (!assets.ContainsKey(path)) assets[path] = a;
 			return a;
 		}

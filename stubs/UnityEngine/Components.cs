@@ -10,28 +10,22 @@ namespace UnityEngine {
 		public static ScriptableObject CreateInstance(Type type) { ScriptableObject o = (ScriptableObject)Activator.CreateInstance(type, true); o.name = ""; return o; }
 	}
 	public class Font : Object { }
-	public class Texture : Object { public int width, height; }
+	public class Texture : Object { }
 	public class Material : Object {
 		public Color color = Color.white;
-		public Texture mainTexture;
-		public Material() { }
-		public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; }
 	}
 
 	public class AudioClip : Object { public float length; }
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
-		public float volume = 1f, pitch = 1f, spatialBlend, time;
-		public bool loop, mute, playOnAwake = true;
+		public float volume = 1f, pitch = 1f, spatialBlend;
+		public bool playOnAwake = true;
 		public int priority = 128;
 		public AudioMixerGroup outputAudioMixerGroup;
 		public bool isPlaying { get; private set; }
 		public AudioClip lastOneShot;   // stand-in: the last clip given to PlayOneShot
 		public float lastOneShotVolume;
 		public void Play() { isPlaying = clip != null; }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { lastOneShot = clip; lastOneShotVolume = volumeScale; }
 		internal override void OnLive(bool live) { if (!live) isPlaying = false; else if (playOnAwake && enabled) Play(); }
 	}
@@ -42,14 +36,9 @@ namespace UnityEngine {
 	public class AnimationState {
 		public string name;
 		public AnimationClip clip;
-		public float speed = 1f, time, weight;
-		public bool enabled;
-		public float length { get { return clip == null ? 0f : clip.length; } }
 	}
-	// Legacy animation: clips by name; Play/PlayQueued record what plays (playing stays until Stop).
+	// Legacy animation: clips by name; PlayQueued records what plays (playing stays until Stop).
 	public class Animation : Behaviour, IEnumerable {
-		public AnimationClip clip;
-		public bool playAutomatically = true;
 		List<AnimationState> states = new List<AnimationState>();
 		public List<string> played = new List<string>();   // stand-in: every clip name asked to play, in order
 		public List<string> queued = new List<string>();    // stand-in: clips waiting behind the playing one
@@ -57,62 +46,35 @@ namespace UnityEngine {
 
 		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
 		public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
-		public int GetClipCount() { return states.Count; }
 		public void AddClip(AnimationClip clip, string newName) {
 			RemoveClip(newName);
 			states.Add(new AnimationState { name = newName, clip = clip });
 		}
 		public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s == null ? null : s.clip; }
 		public void RemoveClip(string clipName) { states.RemoveAll(s => s.name == clipName); }
-		public void RemoveClip(AnimationClip clip) { states.RemoveAll(s => s.clip == clip); }
-		public bool isPlaying { get { return playing != null; } }
-		public bool IsPlaying(string name) { return playing == name; }
-		public bool Play() { return clip != null && Play(clip.name); }
-		public bool Play(string animation) {
-			if (this[animation] == null) return false;
-			playing = animation;
-			queued.Clear();
-			played.Add(animation);
-			return true;
-		}
-		public void PlayQueued(string animation) { PlayQueued(animation, QueueMode.CompleteOthers); }
 		public void PlayQueued(string animation, QueueMode queue) {
 			if (queue == QueueMode.PlayNow || playing == null) { playing = animation; played.Add(animation); }
 			else queued.Add(animation);
 		}
 		public void Stop() { playing = null; queued.Clear(); }
-		public void Stop(string name) { if (playing == name) playing = null; }
 	}
 
 	// Mecanim: parameters and triggers are recorded and readable.
 	public class Animator : Behaviour {
-		public float speed = 1f;
 		public Dictionary<string, float> floats = new Dictionary<string, float>();
-		public Dictionary<string, int> ints = new Dictionary<string, int>();
-		public Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public List<string> triggers = new List<string>();   // stand-in: set triggers, in order
 		public void SetFloat(string name, float value) { floats[name] = value; }
 		public float GetFloat(string name) { float v; return floats.TryGetValue(name, out v) ? v : 0f; }
-		public void SetInteger(string name, int value) { ints[name] = value; }
-		public int GetInteger(string name) { int v; return ints.TryGetValue(name, out v) ? v : 0; }
-		public void SetBool(string name, bool value) { bools[name] = value; }
-		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
 		public void SetTrigger(string name) { triggers.Add(name); }
-		public void ResetTrigger(string name) { triggers.Remove(name); }
 	}
 
 	public class ParticleSystem : Component {
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
-		public void Play(bool withChildren) { Play(); }
-		public void Stop() { isPlaying = false; }
-		public void Stop(bool withChildren) { Stop(); }
-		public void Clear() { }
 	}
 
 	public class Camera : Behaviour {
-		public bool allowHDR, orthographic;
-		public float orthographicSize = 5f, fieldOfView = 60f;
+		public bool allowHDR;
 		// The first enabled live camera tagged "MainCamera".
 		public static Camera main {
 			get {
@@ -129,30 +91,23 @@ namespace UnityEngine {
 	}
 
 	public class Collider : Component { public bool enabled = true; }
-	public class BoxCollider : Collider { public Vector3 center, size = Vector3.one; }
+	public class BoxCollider : Collider { }
 	public class Renderer : Component {
-		public bool enabled = true;
 		Material mat;
-		public Material material { get { return mat ?? (mat = new Material { name = name }); } set { mat = value; } }
-		public Material sharedMaterial { get { return material; } set { mat = value; } }
+		public Material material { get { return mat ?? (mat = new Material { name = name }); } }
 	}
 	public class SkinnedMeshRenderer : Renderer { }
-	public class CanvasGroup : Behaviour { public float alpha = 1f; public bool interactable = true, blocksRaycasts = true; }
+	public class CanvasGroup : Behaviour { public float alpha = 1f; }
 
 	[AttributeUsage(AttributeTargets.All)] public class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.All)] public class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.All)] public class ExecuteInEditMode : Attribute { }
 	[AttributeUsage(AttributeTargets.All)] public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
-	[AttributeUsage(AttributeTargets.All)] public class RangeAttribute : Attribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)] public class HeaderAttribute : Attribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
-	[AttributeUsage(AttributeTargets.All)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
+	[AttributeUsage(AttributeTargets.All)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
+	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 	[AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute {
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
 	}
 }
 

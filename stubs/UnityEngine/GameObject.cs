@@ -15,13 +15,11 @@ namespace UnityEngine {
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
 		public Transform transform { get { return tf; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy { get { return selfActive && (tf.parent == null || tf.parent.gameObject.activeInHierarchy); } }
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { Refresh(); }
-		public GameObject(string name, params Type[] components) : this(name) { foreach (Type t in components) AddComponent(t); }
 		internal GameObject(string name, bool asset) {
 			this.name = name;
 			isAsset = asset;
@@ -36,7 +34,6 @@ namespace UnityEngine {
 			selfActive = value;
 			Refresh();
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		// Runs Awake/OnEnable or OnDisable when the object's live state changes, then does the same for its children.
 		internal void Refresh() {
@@ -104,8 +101,7 @@ namespace UnityEngine {
 				return null;
 			}
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type req in new Type[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-					if (req != null && GetComponent(req) == null) AddComponent(req);
+				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.go = this;
 			components.Add(c);
@@ -121,21 +117,10 @@ namespace UnityEngine {
 			return null;
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-		public Component[] GetComponents(Type type) { return Collect<Component>(type, true, false, false); }
 		public T[] GetComponents<T>() { return Collect<T>(typeof(T), true, false, false); }
 		public Component GetComponentInChildren(Type type, bool includeInactive = false) { Component[] r = Collect<Component>(type, includeInactive, true, true); return r.Length > 0 ? r[0] : null; }
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return Collect<Component>(type, includeInactive, true, false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return Collect<T>(typeof(T), includeInactive, true, false); }
-		public Component GetComponentInParent(Type type) {
-			for (Transform t = tf; t != null; t = t.parent) {
-				if (!t.gameObject.activeInHierarchy) continue;
-				Component c = t.gameObject.GetComponent(type);
-				if (c != null) return c;
-			}
-			return null;
-		}
-		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
 
 		T[] Collect<T>(Type type, bool includeInactive, bool children, bool firstOnly) {
 			List<Component> found = new List<Component>();
@@ -167,10 +152,6 @@ namespace UnityEngine {
 			foreach (GameObject go in all) if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject[] FindGameObjectsWithTag(string tag) {
-			return all.FindAll(go => go.tag == tag && go.activeInHierarchy).ToArray();
-		}
 
 		// Messages: every MonoBehaviour of the object (disabled ones too), not to inactive objects.
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -179,26 +160,7 @@ namespace UnityEngine {
 		public void SendMessage(string methodName, object value, SendMessageOptions options) {
 			if (!Deliver(methodName, value) && options == SendMessageOptions.RequireReceiver) NoReceiver(methodName);
 		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) {
-			if (!Broadcast(methodName, value) && options == SendMessageOptions.RequireReceiver) NoReceiver(methodName);
-		}
-		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) {
-			bool any = false;
-			for (Transform t = tf; t != null; t = t.parent) any |= t.gameObject.Deliver(methodName, value);
-			if (!any && options == SendMessageOptions.RequireReceiver) NoReceiver(methodName);
-		}
 		void NoReceiver(string methodName) { Debug.LogError("SendMessage " + methodName + " has no receiver!"); }
-		bool Broadcast(string methodName, object value) {
-			bool any = Deliver(methodName, value);
-			foreach (Transform child in tf.children.ToArray()) any |= child.gameObject.Broadcast(methodName, value);
-			return any;
-		}
 		bool Deliver(string methodName, object value) {
 			if (!liveActive) return false;
 			bool any = false;
@@ -214,9 +176,7 @@ namespace UnityEngine {
 		internal GameObject go;
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go == null ? null : go.transform; } }
-		public override string name { get { return go == null ? base.name : go.name; } set { if (go == null) base.name = value; else go.name = value; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string t) { return go.tag == t; }
+		public override string name { get { return go == null ? base.name : go.name; } }
 		internal virtual void OnLive(bool live) { }
 
 		internal override void DestroyNow() {
@@ -231,29 +191,11 @@ namespace UnityEngine {
 			destroyed = true;
 		}
 
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
-		public Component GetComponent(string type) { return go.GetComponent(type); }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component[] GetComponents(Type type) { return go.GetComponents(type); }
 		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-		public Component GetComponentInChildren(Type type, bool includeInactive = false) { return go.GetComponentInChildren(type, includeInactive); }
-		public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return go.GetComponentsInChildren(type, includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
-		public Component GetComponentInParent(Type type) { return go.GetComponentInParent(type); }
-		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
 
 		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName) { go.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object value) { go.BroadcastMessage(methodName, value); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { go.BroadcastMessage(methodName, options); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) { go.BroadcastMessage(methodName, value, options); }
-		public void SendMessageUpwards(string methodName) { go.SendMessageUpwards(methodName); }
-		public void SendMessageUpwards(string methodName, object value) { go.SendMessageUpwards(methodName, value); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { go.SendMessageUpwards(methodName, options); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { go.SendMessageUpwards(methodName, value, options); }
 	}
 }

@@ -11,7 +11,6 @@ namespace UnityEngine {
 		internal static readonly List<Object> pendingDestroy = new List<Object>();
 
 		public virtual string name { get { return objName; } set { objName = value; } }
-		public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
@@ -24,9 +23,8 @@ namespace UnityEngine {
 		public override bool Equals(object other) { return other == null ? destroyed : other is Object && this == (Object)other; }
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		// Destroy: at the end of the frame. DestroyImmediate: at once.
+		// Destroy: at the end of the frame.
 		public static void Destroy(Object obj) { if (!IsNull(obj) && !pendingDestroy.Contains(obj)) pendingDestroy.Add(obj); }
-		public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) obj.DestroyNow(); }
 		internal virtual void DestroyNow() { destroyed = true; }
 		internal static void FlushDestroyed() {
 			while (pendingDestroy.Count > 0) {
@@ -37,8 +35,7 @@ namespace UnityEngine {
 		}
 
 		public static void DontDestroyOnLoad(Object target) {
-			GameObject go = target as GameObject ?? (target is Component ? ((Component)target).gameObject : null);
-			if (go == null) return;
+			GameObject go = target as GameObject ?? ((Component)target).gameObject;
 			if (go.transform.parent != null) { Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects."); return; }
 			go.keep = true;
 		}
@@ -48,7 +45,6 @@ namespace UnityEngine {
 			List<Object> found = new List<Object>();
 			foreach (GameObject go in GameObject.all) {
 				if (!go.activeInHierarchy) continue;
-				if (type.IsInstanceOfType(go)) found.Add(go);
 				foreach (Component c in go.components) if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);
 			}
 			Object[] result = (Object[])Array.CreateInstance(type, found.Count);
@@ -61,32 +57,19 @@ namespace UnityEngine {
 
 		// Instantiate: a GameObject is cloned with its children and a copy of each component's fields;
 		// references into the cloned hierarchy point to the clones. A Component gives its clone's component.
-		public static Object Instantiate(Object original) { return Clone(original, null, false, Vector3.zero, Quaternion.identity); }
-		public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, Vector3.zero, Quaternion.identity); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, null, true, position, rotation); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Clone(original, parent, true, position, rotation); }
+		public static Object Instantiate(Object original) { return Clone(original, false, Vector3.zero, Quaternion.identity); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, true, position, rotation); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
 
-		static Object Clone(Object original, Transform parent, bool place, Vector3 position, Quaternion rotation) {
+		static Object Clone(Object original, bool place, Vector3 position, Quaternion rotation) {
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject src = original as GameObject ?? (original is Component ? ((Component)original).gameObject : null);
-			if (src == null) {
-				Object copy = original.CloneRaw();
-				copy.name = original.name + "(Clone)";
-				return copy;
-			}
+			GameObject src = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			GameObject root = src.CloneTree(map, null);
 			foreach (KeyValuePair<object, object> pair in new List<KeyValuePair<object, object>>(map))
 				if (pair.Value is Component && !(pair.Value is Transform)) CopyFields(pair.Value, pair.Value.GetType(), map, 0);
 			root.name = src.name + "(Clone)";
-			if (parent != null) {
-				root.transform.parentT = parent;
-				parent.children.Add(root.transform);
-				root.SetAsset(parent.gameObject.isAsset);
-			}
 			if (place) { root.transform.position = position; root.transform.rotation = rotation; }
 			root.Refresh();
 			return (Object)map[original];

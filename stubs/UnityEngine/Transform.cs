@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public enum Space { World, Self }
-
 	public class Transform : Component, IEnumerable {
 		internal Transform parentT;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -14,30 +12,21 @@ namespace UnityEngine {
 		public Quaternion localRotation { get; set; } = Quaternion.identity;
 		public Vector3 localScale { get; set; } = Vector3.one;
 
-		public Transform parent { get { return parentT; } set { SetParent(value, true); } }
-		public Transform root { get { return parentT == null ? this : parentT.root; } }
+		public Transform parent { get { return parentT; } set { SetParent(value); } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
-		public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
 		public bool IsChildOf(Transform t) {
 			for (Transform x = this; x != null; x = x.parentT) if (x == t) return true;
 			return false;
 		}
-		// A child by name, or a "a/b" path of children.
+		// A child by name.
 		public Transform Find(string n) {
-			Transform cur = this;
-			foreach (string part in n.Split('/')) {
-				Transform next = null;
-				foreach (Transform c in cur.children) if (c.name == part) { next = c; break; }
-				if (next == null) return null;
-				cur = next;
-			}
-			return cur;
+			foreach (Transform c in children) if (c.name == n) return c;
+			return null;
 		}
 
-		public void SetParent(Transform p) { SetParent(p, true); }
-		public void SetParent(Transform p, bool worldPositionStays) {
+		public void SetParent(Transform p) {
 			if (p == parentT) return;
 			if (p != null && p.IsChildOf(this)) { Debug.LogError("Cannot parent " + name + " under its own child."); return; }
 			Vector3 wp = position, ws = lossyScale;
@@ -45,11 +34,9 @@ namespace UnityEngine {
 			if (parentT != null) parentT.children.Remove(this);
 			parentT = p;
 			if (p != null) p.children.Add(this);
-			if (worldPositionStays) {
-				position = wp;
-				rotation = wr;
-				localScale = p == null ? ws : Divide(ws, p.lossyScale);
-			}
+			position = wp;
+			rotation = wr;
+			localScale = p == null ? ws : Divide(ws, p.lossyScale);
 			if (p != null) gameObject.SetAsset(p.gameObject.isAsset);
 			gameObject.Refresh();
 		}
@@ -64,11 +51,8 @@ namespace UnityEngine {
 			set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
 		public Vector3 lossyScale { get { return parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale); } }
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformPoint(Vector3 p) {
 			Vector3 inParent = localPosition + localRotation * Vector3.Scale(localScale, p);
@@ -82,13 +66,10 @@ namespace UnityEngine {
 			return new Vector3(b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z);
 		}
 
-		public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-		public void Rotate(Vector3 eulers, Space relativeTo) {
+		public void Rotate(Vector3 eulers) {
 			Quaternion q = Quaternion.Euler(eulers);
-			if (relativeTo == Space.Self) localRotation = localRotation * q;
-			else rotation = q * rotation;
+			localRotation = localRotation * q;
 		}
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 		public void RotateAround(Vector3 point, Vector3 axis, float angle) {
 			Quaternion q = Quaternion.AngleAxis(angle, axis);
 			position = point + q * (position - point);

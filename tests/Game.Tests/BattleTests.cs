@@ -241,7 +241,7 @@ public class BattleTests : BattleScene {
 		FrameDriver.Run(2);
 		Assert.Equal("3", hub.perkPointNum.text);
 
-		hub.OnPerkMenuButton();
+		perkMenu.Show();
 		Assert.Equal("Points: 3", perkMenu.lbPlayerPoint.text);
 		Assert.Equal("Medkit", perkMenu.lbPerkName.text);
 		Assert.Equal("Cost: 2", perkMenu.lbPerkCost.text);
