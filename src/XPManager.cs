@@ -143,18 +143,17 @@ public class XPManager : MonoBehaviour
     public void XPGainForKill(UnitTB unit, UnitTB killedUnit)
     {
         var XP = killedUnit.pointReward / 2;
-        var unitNum = 0;
-        // A unit not found in faction 0 leaves the index at 0, so its XP is credited to the first
-        // slot.
-        for (int i = 0; i < UnitControl.GetAllUnitsOfFaction(0).Count; i++)
+        var unitNum = 100;
+        // The slot is the one LoadStatBoosts bound the unit to; a unit bound to none (a merc, a
+        // switched or spawned unit) keeps 100 and earns nothing.
+        for (int i = 0; i < playerUnits.Length; i++)
         {
-            if (UnitControl.GetAllUnitsOfFaction(0)[i] == unit)
+            if (playerUnits[i] == unit)
             {
                 unitNum = i;
                 break;
             }
         }
-        // Only indices 0 to 5 are tracked. A seventh or later faction-0 unit earns nothing here.
         if (unitNum == 0)
         {
             unit0ActionXP += XP;
@@ -188,10 +187,10 @@ public class XPManager : MonoBehaviour
     public void AwardXPForMiss(UnitTB unit)
     {
         var XP = 25;
-        var unitNum = 0;
-        for (int i = 0; i < UnitControl.GetAllUnitsOfFaction(0).Count; i++)
+        var unitNum = 100;
+        for (int i = 0; i < playerUnits.Length; i++)
         {
-            if (UnitControl.GetAllUnitsOfFaction(0)[i] == unit)
+            if (playerUnits[i] == unit)
             {
                 unitNum = i;
                 break;
@@ -228,10 +227,10 @@ public class XPManager : MonoBehaviour
         // Hit XP is a tenth of the target's point reward, using integer division. Rewards below 10
         // give nothing.
         var XP = unitHit.pointReward / 10;
-        var unitNum = 0;
-        for (int i = 0; i < UnitControl.GetAllUnitsOfFaction(0).Count; i++)
+        var unitNum = 100;
+        for (int i = 0; i < playerUnits.Length; i++)
         {
-            if (UnitControl.GetAllUnitsOfFaction(0)[i] == unit)
+            if (playerUnits[i] == unit)
             {
                 unitNum = i;
                 break;
@@ -271,10 +270,10 @@ public class XPManager : MonoBehaviour
     public void AwardXPForAbilityFail(UnitTB unit, UnitAbility ability)
     {
         var XP = ability.cost / 2;
-        var unitNum = 0;
-        for (int i = 0; i < UnitControl.GetAllUnitsOfFaction(0).Count; i++)
+        var unitNum = 100;
+        for (int i = 0; i < playerUnits.Length; i++)
         {
-            if (UnitControl.GetAllUnitsOfFaction(0)[i] == unit)
+            if (playerUnits[i] == unit)
             {
                 unitNum = i;
                 break;
@@ -312,10 +311,10 @@ public class XPManager : MonoBehaviour
     public void AwardXPForAbilitySuccess(UnitTB unit, UnitAbility ability)
     {
         var XP = ability.cost;
-        var unitNum = 0;
-        for (int i = 0; i < UnitControl.GetAllUnitsOfFaction(0).Count; i++)
+        var unitNum = 100;
+        for (int i = 0; i < playerUnits.Length; i++)
         {
-            if (UnitControl.GetAllUnitsOfFaction(0)[i] == unit)
+            if (playerUnits[i] == unit)
             {
                 unitNum = i;
                 break;

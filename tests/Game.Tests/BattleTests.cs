@@ -85,6 +85,8 @@ public class BattleTests : BattleScene {
 		drone.pointReward = 50;
 		Open();
 		FrameDriver.Step();
+		Click(equipButton);
+		FrameDriver.Step();
 
 		AttackInstance attack = Strike(hero, drone, _AttackType.Melee_Normal, 0);
 		drone.ApplyAttack(attack);
@@ -98,7 +100,7 @@ public class BattleTests : BattleScene {
 		Assert.Null(tiles[0, 1].unit);
 	}
 
-	// J23 rules: a miss (seed 14) earns 25 XP to the attacker's slot by faction order; a critical
+	// J23 rules: a miss (seed 14) earns 25 XP to the attacker's slot; a critical
 	// (seed 1) is max x 1.15-1.5 without reduction; reduction stops at the low end; resistant armour
 	// (damage table 0.5) halves the roll; a counter scales the range by the counter modifier and is
 	// logged as such; an enemy earns no XP.
@@ -110,6 +112,8 @@ public class BattleTests : BattleScene {
 		drone.pointReward = 50;
 		drone.counterDmgModifier = 0.5f;
 		Open();
+		FrameDriver.Step();
+		Click(equipButton);
 		FrameDriver.Step();
 
 		Assert.True(Strike(hero, drone, _AttackType.Melee_Normal, 14).missed);
@@ -140,7 +144,8 @@ public class BattleTests : BattleScene {
 
 	// J24: winning the battle (the last enemy killed) fills the XP bars from the saved XP: Hero0
 	// (level 1, 1500 of 2000, 30 action XP + half the win reward) levels up, Hero1 fills a quarter,
-	// Hero2 (level 0) and the dead Hero3 gain nothing; the Level-Up button then rolls (seed 7) the
+	// Hero2 (level 0) and the dead Hero3 gain nothing, Hero4's miss after Hero3 died counts for
+	// Hero4; the Level-Up button then rolls (seed 7) the
 	// wizard's gains, shown in their labels and added to the slot's keys that the next battle loads.
 	[Fact]
 	public void VictoryRewardsXPAndLevelUp() {
@@ -150,6 +155,7 @@ public class BattleTests : BattleScene {
 		PlayerPrefs.SetInt("Slot 1 Unit 1 LevelNum", 1);
 		PlayerPrefs.SetInt("Slot 1 Unit 3 LevelNum", 1);
 		PlayerPrefs.SetInt("Slot 1 Unit 3 CurrentXP", 100);
+		PlayerPrefs.SetInt("Slot 1 Unit 4 LevelNum", 1);
 		UnitTB[] party = Party();
 		UnitTB wizard = Fighter(party[0], 7, 12, 10);
 		wizard.isWizard = true;
@@ -162,6 +168,7 @@ public class BattleTests : BattleScene {
 		FrameDriver.Step();
 		party[3].HP = 1;
 		party[3].ApplyAttack(Strike(drone, party[3], _AttackType.Melee_Normal, 0));
+		Assert.True(Strike(party[4], drone, _AttackType.Melee_Normal, 14).missed);
 
 		drone.ApplyAttack(Strike(wizard, drone, _AttackType.Melee_Normal, 0));
 		Assert.Equal(0.75f, xp.sliderXP0.value);
@@ -173,6 +180,7 @@ public class BattleTests : BattleScene {
 		Assert.Equal(500, PlayerPrefs.GetInt("Slot 1 Unit 1 CurrentXP"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Slot 1 Unit 2 CurrentXP"));
 		Assert.Equal(100, PlayerPrefs.GetInt("Slot 1 Unit 3 CurrentXP"));
+		Assert.Equal(500 + 25, PlayerPrefs.GetInt("Slot 1 Unit 4 CurrentXP"));
 		Assert.True(xp.levelUpButton.activeSelf);
 		Assert.False(xp.nextButton.activeSelf);
 
