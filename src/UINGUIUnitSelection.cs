@@ -23,4 +23,16 @@ public class UINGUIUnitSelection : MonoBehaviour {
 			currentHeroName.text=heroNames[currentSelectedUnitIndex];
 		}
 	}
+	
+	// the screen's arrow buttons: move the unit being named through the chosen units, wrapping round
+	public void OnNextUnitButton () {
+		SelectUnit(currentSelectedUnitIndex+1);
+	}
+	public void OnPrevUnitButton () {
+		SelectUnit(currentSelectedUnitIndex-1+selectedUnitList.Count);
+	}
+	void SelectUnit (int index) {
+		currentSelectedUnitIndex=index%selectedUnitList.Count;
+		currentHeroName.text=heroNames[currentSelectedUnitIndex];
+	}
 }

@@ -122,9 +122,10 @@ public class CampaignTests : SceneTest {
 		Assert.Equal("Loading Scene", Scene);
 	}
 
-	// J9: on the party screen the player names the third hero (HeroNameManager) after the prompt
-	// opens (TeamSelectPrompt), then saves the team (TeamSaver): classes, hero names and "Occupy
-	// Status" go to the slot, and the load menu's details read them back.
+	// J9: on the party screen, after the prompt opens (TeamSelectPrompt), the player steps to the
+	// third hero and names it (HeroNameManager), steps back round to the sixth and names it, then
+	// saves the team (TeamSaver): classes, hero names and "Occupy Status" go to the slot, and the
+	// load menu's details read them back.
 	[Fact]
 	public void ChosenPartyAndHeroNamesAreSavedToTheSlot() {
 		PlayerPrefs.SetInt("ActiveSlot", 2);
@@ -132,7 +133,6 @@ public class CampaignTests : SceneTest {
 		UINGUIUnitSelection selection = Wired<UINGUIUnitSelection>("UnitSelection");
 		foreach (string c in party) selection.selectedUnitList.Add(Unit(c));
 		selection.heroNames.AddRange(new[] { "Ajani Reid", "Sephie Clarkson", "Becca Rogers" });
-		selection.currentSelectedUnitIndex = 2;
 		HeroNameManager naming = Wired<HeroNameManager>("HeroName");
 		naming.teamSelecter = selection;
 		TeamSaver saver = Add<TeamSaver>("TeamSaver");
@@ -148,10 +148,17 @@ public class CampaignTests : SceneTest {
 		FrameDriver.RunFor(0.6f);
 		Assert.True(prompt.teamPrompt.controlsEnabled);
 
+		selection.OnNextUnitButton();
+		selection.OnNextUnitButton();
+		Assert.Equal("Becca Rogers", selection.currentHeroName.text);
 		naming.nameInput.value = "Mira Voss";
 		naming.SaveHeroName();
 		Assert.Equal("Mira Voss", selection.currentHeroName.text);
 		Assert.Equal("CHANGE NAME", naming.nameInput.value);
+		for (int i = 0; i < 3; i++) selection.OnPrevUnitButton();
+		Assert.Equal("", selection.currentHeroName.text);
+		naming.nameInput.value = "Tal Oren";
+		naming.SaveHeroName();
 		saver.UpdateTeamSaveInfo();
 
 		SaveSlot slot = LoadMenu(2);
@@ -161,6 +168,7 @@ public class CampaignTests : SceneTest {
 		Assert.Equal("Rifter", slot.sDialog.u2Portrait.spriteName);
 		Assert.Equal("Mira Voss", slot.sDialog.u2HeroName.text);
 		Assert.Equal("Sephie Clarkson", slot.sDialog.u1HeroName.text);
+		Assert.Equal("Tal Oren", slot.sDialog.u5HeroName.text);
 	}
 
 	// J9 class buttons: unpicking a class frees its place, a seventh pick is refused without
