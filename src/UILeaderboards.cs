@@ -16,6 +16,10 @@ public class UILeaderboards : UIManager
 
     void Start()
     {
+        // Filled once, here; a panel reused without sample data (the save menu's slot window) keeps
+        // its own contents.
+        if (sampleData != null)
+            PopulateLeaderBoard(sampleData.leaderboardsData);
         ResetUI();
     }
 

@@ -24,6 +24,8 @@ public class UIStatistics : UIManager {
 	
     // Use this for initialization
     void Start() {
+		// The stats are made once; panels reused without sample data (save slot details) have none.
+		if (sampleData != null) scoreBox.GenerateStatDisplay(sampleData.scoreStats);
 		//Make sure the UI is reset at the beginning.
 		ResetUI();
 	}
@@ -70,6 +72,8 @@ public class UIStatistics : UIManager {
         }
         twTRRight.method = UITweener.Method.EaseOut;
         DestroyTween();
+		// The stats count up from what they show to their values as the windows open.
+		if (sampleData != null) scoreBox.RefreshStatsDisplay(1.0f);
 		// Controls are enabled right away, while the side windows are still animating.
 		controlsEnabled = true;
 	}

@@ -79,13 +79,15 @@ public class HangarTests : SceneTest {
 		foreach (UIManager p in all) Closed(p);
 	}
 
-	// The kit's lists from its sample data: the leaderboard gets a row per PlayerScore (40) in its
-	// grid with the fifth highlighted; the stats box gets a row per GenericStat in its table, and a
-	// refresh counts each value up over the given time, "time" stats shown as h:mm:ss.
+	// The kit's panels fill from their sample data: the leaderboard gets a row per PlayerScore (40)
+	// in its grid with the fifth highlighted; the statistics panel's stats box gets a row per
+	// GenericStat in its table, and opening the panel counts each value up over 1 s, "time" stats
+	// shown as h:mm:ss.
 	[Fact]
 	public void LeaderboardAndStatsBoxShowSampleData() {
 		UISampleData data = Add<UISampleData>("Data");
 		UILeaderboards boards = Panel<UILeaderboards>("dialogBox");
+		boards.sampleData = data;
 		boards.theList = Obj("List", boards.dialogBox);
 		UIGrid grid = boards.theList.AddComponent<UIGrid>();
 		grid.arrangement = UIGrid.Arrangement.Vertical;
@@ -108,15 +110,14 @@ public class HangarTests : SceneTest {
 		display.nameLabel = Label("Name", stat);
 		display.valueLabel = Label("Value", stat).gameObject.AddComponent<UITextStepper>();
 		box.statPrefab = stat;
+		UIStatistics statistics = Panel<UIStatistics>("mainDialog", "windowLeft", "windowRight");
+		statistics.sampleData = data;
+		statistics.scoreBox = box;
 		Open();
 		FrameDriver.Step();
 		boards.OpenUI();
-		FrameDriver.RunFor(1.05f);
-
-		boards.PopulateLeaderBoard(data.leaderboardsData);
-		box.GenerateStatDisplay(data.scoreStats);
-		box.RefreshStatsDisplay(2f);
-		FrameDriver.Step();
+		statistics.OpenUI();
+		FrameDriver.RunFor(0.98f);
 		Assert.Equal(40, boards.theList.transform.childCount);
 		UILeaderBoardListing third = boards.entryList[3].GetComponent<UILeaderBoardListing>();
 		Assert.Equal(new[] { "3", "PlayerName: 3", "30", "102", "3000" }, new[] { third.positionLabel.text, third.nameLabel.text,
@@ -129,9 +130,8 @@ public class HangarTests : SceneTest {
 		Assert.Equal(new[] { "BEST SCORE", "BEST MULTIPLIER", "LONGEST RUN", "GAMES PLAYED", "TOTAL TIME PLAYED" },
 			System.Array.ConvertAll(rows, r => r.nameLabel.text));
 		Assert.Equal(-160f, rows[4].transform.localPosition.y);
-		FrameDriver.RunFor(0.98f);
 		Assert.Equal("36", Value(rows[3]));
-		FrameDriver.RunFor(1.05f);
+		FrameDriver.RunFor(0.55f);
 		Assert.Equal(new[] { "250000000", "500", "7:22:22", "72", "70:33:45" }, System.Array.ConvertAll(rows, Value));
 	}
 
