@@ -88,11 +88,12 @@ public class EquipmentManager : MonoBehaviour
                 if (PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Occupied Status") == 1)
                 {
                     // A tile saved as occupied may hold no unit now; such tiles are skipped, but
-                    // yy still advances.
+                    // yy still advances. The values were saved without the perk bonuses, which
+                    // are added back.
                     if ((Object)t.unit != (Object)null)
                     {
-                        t.unit.HP = PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Unit HP");
-                        t.unit.AP = PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Unit AP");
+                        t.unit.HP = PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Unit HP") + t.unit.GetPerkHP();
+                        t.unit.AP = PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Unit AP") + t.unit.GetPerkAP();
                      }
                 }
                 yy += 1;

@@ -69,8 +69,8 @@ public class InGameSaveManager : MonoBehaviour {
 
 					unitAbilityCounter++;
 				}
-				// Perk bonuses are subtracted before saving, so only the base value is stored and
-				// the bonus is not counted twice when perks are unlocked again on load.
+				// Perk bonuses are subtracted before saving, so only the base value is stored; load
+				// adds the bonus of the perks it unlocks again.
 				PlayerPrefs.SetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit HP", (int)eachTile.unit.HP - (int)eachTile.unit.GetPerkHP ());
 				PlayerPrefs.SetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit AP", (int)eachTile.unit.AP - (int)eachTile.unit.GetPerkAP ());
 
@@ -322,8 +322,9 @@ public class InGameSaveManager : MonoBehaviour {
 			tileCounter++;
 		}
 
-		// Drops any unit that ended up without a tile after the rebuild.
-		foreach(UnitTB u in UnitControl.instance.allUnits){
+		// Drops any unit that ended up without a tile after the rebuild; a copy is walked, as the
+		// live list shrinks.
+		foreach(UnitTB u in UnitControl.instance.allUnits.ToArray()){
 			if(u.occupiedTile == null){
 				UnitControl.RemoveUnit (u);
 				UnitControl.instance.allUnits.Remove (u);
@@ -356,13 +357,14 @@ public class InGameSaveManager : MonoBehaviour {
             }
         }
         // HP is set in a second pass after perks are unlocked, so perk changes cannot overwrite
-        // the saved HP; AP is always reset to full instead of using the saved AP.
+        // the saved HP, which is stored without the perk bonus: the bonus is added back here. AP is
+        // always reset to full instead of using the saved AP.
         tileCounter = 0;
         foreach (Tile eachTile in GridManager.GetAllTiles()){
             if (PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + tileCounter.ToString() + " Occupied Status") == 1)
             {
                 if(eachTile.unit != null){
-                eachTile.unit.HP = PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + tileCounter.ToString() + " Unit HP");
+                eachTile.unit.HP = PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + tileCounter.ToString() + " Unit HP") + eachTile.unit.GetPerkHP();
                 eachTile.unit.AP = eachTile.unit.fullAP;
 
                 }

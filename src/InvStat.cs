@@ -167,8 +167,7 @@ public class InvStat {
     {
         string returned;
         // Matches on the member name, so renaming an Identifier member without changing its string
-        // here sends it to the "Other" branch. Identifiers with no branch of their own also get
-        // "Other".
+        // here sends it to the "Other" branch.
         if(this.id.ToString() == "HP")
         {
             returned = "Hit Points";
@@ -220,6 +219,9 @@ public class InvStat {
         }else if(this.id.ToString() == "DamageMaxMissile")
         {
             returned = "Max Missile Damage";
+        }else if(this.id.ToString() == "CounterMod")
+        {
+            returned = "Counter Attack Damage";
         }else if(this.id.ToString() == "HitChanceMissile")
         {
             returned = "Missile Hit Chance";

@@ -152,16 +152,14 @@ public partial class InventoryManager : MonoBehaviour
     public void UnequipPlayerEquipment(InvGameItem oldItem,int unitNum)
     {
         Debug.Log("Remove Equipment Called");
-        // An index past the end of the list is pulled back to the last unit rather than throwing.
-        // The stats are then taken off that last unit instead of the one the caller named.
+        // An index past the end of the list is logged and ignored rather than throwing, so no
+        // other unit loses the stats.
         if (unitNum >= p1Units.Count)
         {
             //errors will happen sometimes, this saves the day keeping the game from crushing 
-            unitNum = p1Units.Count-1;
             Debug.Log("ERROR - Unit Num got too big");
+            return;
         }
-        // The unit is resolved only after the clamp, so the lookup never uses an index at or above
-        // Count.
         UnitTB currentUnit = p1Units[unitNum];
         // The item's stats are recomputed here as well. If they differ from what was added at
         // equip time, the unit keeps the difference.
@@ -199,9 +197,9 @@ public partial class InventoryManager : MonoBehaviour
             }
             else if (stat.id == InvStat.Identifier.CounterAttackPerTurn)
             {
-                // Only the per-turn cap is lowered in this branch. counterAttackRemain keeps
-                // whatever value it already had for the current turn.
+                // counterAttackRemain drops with the cap, mirroring the equip side.
                 currentUnit.counterPerTurn = currentUnit.counterPerTurn - stat.amount;
+                currentUnit.counterAttackRemain = currentUnit.counterAttackRemain - stat.amount;
             }
             else if (stat.id == InvStat.Identifier.CounterMod)
             {

@@ -66,13 +66,10 @@ public partial class InventoryManager : MonoBehaviour
 		this.equipSlots.Add(this.u1BracerSlot);
 		this.equipSlots.Add(this.u1HelmetSlot);
 		this.equipSlots.Add(this.u1RingSlot);
-		// In UseCurrentData mode, equipSlots stops after unit 1's ring slot. The rest of unit 1's
-		// slots and every slot of units 2 to 5 are left out of the bulk equip and unequip loops.
-		if (GameControlTB.instance.loadMode != _LoadMode.UseCurrentData)
+		// The slots of units 1 to 5 follow in every load mode, once the party has a second unit. A
+		// unit missing from a smaller party gets no shield slot, as its labels above are skipped.
+		if (this.p1Units.Count >= 2)
 		{
-			// Units 1 to 5 are indexed directly in this block, so with fewer than six units in
-			// p1Units this throws. The label code above is guarded by Count, but this block is
-			// not.
 			if (!this.p1Units[1].TwoHandedItemUser)
 			{
 				this.equipSlots.Add(this.u1ShieldSlot);
@@ -89,7 +86,7 @@ public partial class InventoryManager : MonoBehaviour
 			this.equipSlots.Add(this.u2BracerSlot);
 			this.equipSlots.Add(this.u2HelmetSlot);
 			this.equipSlots.Add(this.u2RingSlot);
-			if (!this.p1Units[2].TwoHandedItemUser)
+			if (this.p1Units.Count >= 3 && !this.p1Units[2].TwoHandedItemUser)
 			{
 				this.equipSlots.Add(this.u2ShieldSlot);
 			}
@@ -105,7 +102,7 @@ public partial class InventoryManager : MonoBehaviour
 			this.equipSlots.Add(this.u3BracerSlot);
 			this.equipSlots.Add(this.u3HelmetSlot);
 			this.equipSlots.Add(this.u3RingSlot);
-			if (!this.p1Units[3].TwoHandedItemUser)
+			if (this.p1Units.Count >= 4 && !this.p1Units[3].TwoHandedItemUser)
 			{
 				this.equipSlots.Add(this.u3ShieldSlot);
 			}
@@ -121,7 +118,7 @@ public partial class InventoryManager : MonoBehaviour
 			this.equipSlots.Add(this.u4BracerSlot);
 			this.equipSlots.Add(this.u4HelmetSlot);
 			this.equipSlots.Add(this.u4RingSlot);
-			if (!this.p1Units[4].TwoHandedItemUser)
+			if (this.p1Units.Count >= 5 && !this.p1Units[4].TwoHandedItemUser)
 			{
 				this.equipSlots.Add(this.u4ShieldSlot);
 			}
@@ -137,7 +134,7 @@ public partial class InventoryManager : MonoBehaviour
 			this.equipSlots.Add(this.u5BracerSlot);
 			this.equipSlots.Add(this.u5HelmetSlot);
 			this.equipSlots.Add(this.u5RingSlot);
-			if (!this.p1Units[5].TwoHandedItemUser)
+			if (this.p1Units.Count >= 6 && !this.p1Units[5].TwoHandedItemUser)
 			{
 				this.equipSlots.Add(this.u5ShieldSlot);
 			}
@@ -248,15 +245,13 @@ public partial class InventoryManager : MonoBehaviour
 	/// </summary>
 	public void ReplacePlayerEquipment(InvGameItem newItem, InvGameItem oldItem, int unitNum)
 	{
-		// An out-of-range unitNum is clamped to the last unit and logged rather than rejected. For
-		// example, unitNum 6 with four units becomes 3.
+		// An out-of-range unitNum is logged and ignored, as in EquipPlayerEquipment, so no other
+		// unit's stats change.
 		if (unitNum >= this.p1Units.Count)
 		{
-			unitNum = this.p1Units.Count - 1;
 			Debug.Log("ERROR - Unit Num got too big");
+			return;
 		}
-		// Stats are applied to the unit at this index after any clamping, so a too-large index
-		// changes the last unit in the party instead of being rejected.
 		UnitTB unitTB = this.p1Units[unitNum];
 		foreach (InvStat invStat in newItem.CalculateStats())
 		{
@@ -483,9 +478,8 @@ public partial class InventoryManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Adds every stat of newItem to the unit at unitNum. Unlike ReplacePlayerEquipment, an index
-	/// past the end is logged and ignored rather than clamped, and a null entry in p1Units is
-	/// skipped.
+	/// Adds every stat of newItem to the unit at unitNum. As in ReplacePlayerEquipment, an index
+	/// past the end is logged and ignored, and a null entry in p1Units is skipped.
 	/// </summary>
 	public void EquipPlayerEquipment(InvGameItem newItem, int unitNum)
 	{

@@ -13,9 +13,9 @@ public class RewardManager : MonoBehaviour {
 	public int qualityBonus;
 	// Use this for initialization
 	void Start () {
-		// Lowering the max by one and clamping it to the min keeps Random.Range(min, max) at least
-		// min.
-		maxRewardNum -= 1;
+		// Raising the max by one lets the exclusive Random.Range(min, max) reach it, and clamping it
+		// to the min keeps the range at least min.
+		maxRewardNum += 1;
 		if (maxRewardNum < minRewardNum){
 			maxRewardNum = minRewardNum;
 		}
@@ -26,7 +26,7 @@ public class RewardManager : MonoBehaviour {
 		if (list.Count == 0){
 			return;
 		}
-		// The int Random.Range excludes maxRewardNum.
+		// The int Random.Range excludes maxRewardNum, raised by one in Start.
 		int rewNum = Random.Range(minRewardNum,maxRewardNum);
 		for (int i = 0; i < rewNum; ++i)
 		{

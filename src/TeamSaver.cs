@@ -47,10 +47,9 @@ public class TeamSaver : MonoBehaviour {
 
             var count = 0;
 
-            // Save Unit Classes to clear save
-            foreach (var chosenUnitTB in uiUnitSelection.selectedUnitList) {
+            // Save Unit Classes to clear save: all six, so a smaller party leaves none of the old one
+            for (count = 0; count < 6; count++) {
                 PlayerPrefs.SetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit" + count + " Class", "None");
-                count++;
             }
 
             count = 0;

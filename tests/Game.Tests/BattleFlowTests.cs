@@ -211,7 +211,7 @@ public class BattleFlowTests : BattleScene {
 	}
 
 	// J30: a campaign level without loot left asks to confirm leaving. On a bonus level, loot drops on free tiles, the
-	// reward pack fills, the loot screen opens; leaving with loot in the pack asks first, and discarding it returns to
+	// reward pack fills with 2 to 3 items (the max reached), the loot screen opens; leaving with loot in the pack asks first, and discarding it returns to
 	// camp with the extra mission done.
 	[Fact]
 	public void LootLeftBehindIsConfirmedBeforeReturningToCamp() {
@@ -246,8 +246,8 @@ public class BattleFlowTests : BattleScene {
 		Assert.All(drops, t => Assert.True(t.unit == null && t.collectible.collectibleName == "Gold"));
 		Click(equipRandom);
 		Assert.True(rewards.backpack.items[0] == null && rewards.backpack.items[1] != null);
-		rewards.EquipRewardBackPack();
-		Assert.Equal(2, rewards.backpack.items.FindAll(i => i != null).Count);
+		for (int i = 0; i < 10; i++) rewards.EquipRewardBackPack();
+		Assert.Equal(3, rewards.backpack.items.FindAll(i => i != null).Count);
 		gameOver.OnLootButton();
 		Assert.Equal((true, true), (hub.uiInvMenu.isOn, loot.gameObject.activeSelf));
 		confirm.OnSelectGameOver();
@@ -312,8 +312,8 @@ public class BattleFlowTests : BattleScene {
 		UnitTB[] party = Party();
 		Unit("Drone", 1, 5, 5);
 		PatrolManager patrol = gameControl.patrolManager = Add<PatrolManager>("Patrol");
-		patrol.patrolMembers.Add(UnitPrefab("Ratkin"));
-		(patrol.entryTile1, patrol.chanceOfPatrol, patrol.maxPatrolsToAppear) = (tiles[7, 5], 10, 1);
+		patrol.patrolMembers.AddRange(new[] { UnitPrefab("Ratkin"), UnitPrefab("Ghoul") });
+		(patrol.entryTile1, patrol.entryTile2, patrol.chanceOfPatrol, patrol.maxPatrolsToAppear) = (tiles[7, 5], tiles[7, 4], 10, 1);
 		LeverManager lever = Add<LeverManager>("Lever");
 		lever.openTiles.Add(tiles[3, 3]);
 		(lever.doorTile, lever.doorAnimation, lever.leverAnimation) = (tiles[4, 4], Add<Animation>("Gate"), Add<Animation>("LeverArm"));
@@ -328,6 +328,7 @@ public class BattleFlowTests : BattleScene {
 		EndRound();
 		FrameDriver.RunFor(0.6f);
 		Assert.Equal(("Enemies Have Appeared!", "Ratkin", true, 1), (hub.lbHUDMessage.text, tiles[7, 5].unit.unitName, tiles[7, 5].unit.GetSpawnInGameFlag(), tiles[7, 5].unit.factionID));
+		Assert.Equal("Ghoul", tiles[7, 4].unit.unitName);
 		Assert.Equal((true, "leverPull", "open"), (tiles[4, 4].walkable, lever.leverAnimation.played[0], lever.doorAnimation.played[0]));
 
 		EndRound();
@@ -340,7 +341,7 @@ public class BattleFlowTests : BattleScene {
 		List<UnitTB> units = new List<UnitTB>(Party()) { Unit("Drone", 1, 5, 5), Unit("Drone", 1, 6, 5) };
 		foreach (UnitTB unit in units) UnitPrefab(unit.unitName);
 		unitControl.allFactionList.AddRange(new[] { new Faction { factionID = 0, color = Color.green }, new Faction { factionID = 1, color = Color.red } });
-		perks.perkList.Add(new PerkTB { name = "Rally", cost = 1 });
+		perks.perkList.Add(new PerkTB { name = "Rally", cost = 1, HPBonus = 2 });
 		root.GetComponentInChildren<AbilityManagerTB>(true).unitAbilityList.Add(new UnitAbility { ID = 7, name = "Guard", effectAttrs = { new EffectAttr { duration = 3 } } });
 		(objectives.hasSpecialObjective, objectives.winObj, objectives.enemyToKill) = (true, ObjectiveManager._winObjective.killSpecificEnemy, units[7]);
 		PatrolManager patrol = gameControl.patrolManager = Add<PatrolManager>("Patrol");
@@ -355,8 +356,8 @@ public class BattleFlowTests : BattleScene {
 
 	// J32: the player's turn end autosaves the battle under the active slot and marks the slot's battle in progress;
 	// ChooseSaveToLoad goes back to that level, where the inventory button rebuilds the battle as saved: units in
-	// place with their HP, AP and effects, the fallen gone, the objective's target, the perk, the next round, the
-	// patrols still to come.
+	// place with their HP (the perk's +2 kept), AP and effects, the fallen gone, the objective's target, the perk, the
+	// next round, the patrols still to come.
 	[Fact]
 	public void BattleSavedAtTurnEndResumesFromTheSlot() {
 		UnitTB[] units = SaveLevel();
@@ -389,7 +390,7 @@ public class BattleFlowTests : BattleScene {
 		level.SaveLevel();
 		level.BeginBattle();
 		Tile[,] t = level.tiles;
-		Assert.Equal((null, "Hero0", 4f, 3f), (t[0, 0].unit, t[3, 3].unit.unitName, t[1, 0].unit.HP, t[2, 0].unit.AP));
+		Assert.Equal((null, "Hero0", 6f, 3f), (t[0, 0].unit, t[3, 3].unit.unitName, t[1, 0].unit.HP, t[2, 0].unit.AP));
 		Assert.Equal(("Guard", 2), (t[1, 0].unit.activeUnitAbilityEffectList[0].name, t[1, 0].unit.activeUnitAbilityEffectList[0].effectAttrs[0].duration));
 		Assert.Null(t[5, 5].unit);
 		Assert.Same(t[6, 5].unit, level.objectives.enemyToKill);

@@ -4,8 +4,9 @@ using Xunit;
 
 public class BattleTests : BattleScene {
 	// J22: the inventory button at battle start equips the party: saved level and boosts
-	// (LoadStatBoosts), the worn knife's stats (EquipAllInventory), the hired merc deployed beside
-	// the party, the side-switching turret joins the player; pressed again it only closes the menu.
+	// (LoadStatBoosts), the worn knives' stats (EquipAllInventory, in the scene's load mode too), the
+	// hired merc deployed beside the party, the side-switching turret joins the player; pressed again
+	// it only closes the menu.
 	[Fact]
 	public void BattleStartEquipsPartyAndDeploysMerc() {
 		PlayerPrefs.SetInt("ActiveSlot", 1);
@@ -17,6 +18,9 @@ public class BattleTests : BattleScene {
 		PlayerPrefs.SetFloat("Slot 1 Unit 0 Courage", 0.05f);
 		PlayerPrefs.SetString("Slot 1 u0WeaponSlotBaseItemID", "Combat Knife");
 		PlayerPrefs.SetString("Slot 1 u0WeaponSlotQuality", "Sturdy");
+		PlayerPrefs.SetString("Slot 1 u3WeaponSlotBaseItemID", "Combat Knife");
+		PlayerPrefs.SetString("Slot 1 u3WeaponSlotQuality", "Sturdy");
+		gameControl.loadMode = _LoadMode.UseCurrentData;
 		PlayerPrefs.SetString("Slot 1 Has Merc in Employ", "true");
 		PlayerPrefs.SetInt("Slot 1 Merc ID in Employ", 0);
 		PlayerPrefs.SetInt("Slot 1 Merc Contract Duration", 1);
@@ -40,6 +44,7 @@ public class BattleTests : BattleScene {
 		Assert.Equal(0.05f, vex.courage, 3);
 		Assert.Equal("3 / 2", inv.minDmgMissileVal0.text);
 		Assert.Equal("5 / 2", inv.maxDmgMissileVal0.text);
+		Assert.Equal("3 / 0", inv.maxDmgMissileVal3.text);
 		Assert.Equal("Rifter", xp.unitPortrait0.spriteName);
 		Assert.Equal("2", xp.unit0LevelNumLbl.text);
 		UnitTB hired = tiles[0, 1].unit;

@@ -125,7 +125,7 @@ public class CampaignTests : SceneTest {
 	// J9: on the party screen, after the prompt opens (TeamSelectPrompt), the player steps to the
 	// third hero and names it (HeroNameManager), steps back round to the sixth and names it, then
 	// saves the team (TeamSaver): classes, hero names and "Occupy Status" go to the slot, and the
-	// load menu's details read them back.
+	// load menu's details read them back. A smaller party saved later leaves no class of the old one.
 	[Fact]
 	public void ChosenPartyAndHeroNamesAreSavedToTheSlot() {
 		PlayerPrefs.SetInt("ActiveSlot", 2);
@@ -169,6 +169,10 @@ public class CampaignTests : SceneTest {
 		Assert.Equal("Mira Voss", slot.sDialog.u2HeroName.text);
 		Assert.Equal("Sephie Clarkson", slot.sDialog.u1HeroName.text);
 		Assert.Equal("Tal Oren", slot.sDialog.u5HeroName.text);
+
+		selection.selectedUnitList.RemoveAt(5);
+		saver.UpdateTeamSaveInfo();
+		Assert.Equal(("Vanguard", "None"), (Key("Unit4 Class"), Key("Unit5 Class")));
 	}
 
 	// J9 class buttons: unpicking a class frees its place, a seventh pick is refused without

@@ -23,15 +23,15 @@ public class ShopInventoryTests : SceneTest {
 
 	static string Desc(InvGameItem i) { return i == null ? "-" : i.quality + " " + i.baseItem.name + " " + i.itemLevel; }
 
-	// The inventory screen as its scene holds it: GameControlTB, the party of six (faction 0), the UINGUI hub
+	// The inventory screen as its scene holds it: GameControlTB, the party (six, faction 0), the UINGUI hub
 	// with its message label and the units' usable highlights, and the InventoryManager with every label,
 	// portrait, backpack and worn slot wired (one InvEquipment per unit, a highlight for each slot).
-	void BuildInventory(GameObject scene) {
+	void BuildInventory(GameObject scene, int party = 6) {
 		PlayerPrefs.SetInt("ActiveSlot", 2);
 		PlayerPrefs.SetInt("Slot 2 Gold Total", 1500);
 		Add<GameControlTB>("GameControl", scene);
 		UnitControl uc = Add<UnitControl>("UnitControl", scene);
-		for (int n = 0; n < 6; n++) {
+		for (int n = 0; n < party; n++) {
 			units[n] = Add<UnitTB>("Unit" + n, scene);
 			units[n].unitName = "Class" + n;
 			units[n].iconName = "icon" + n;
@@ -279,6 +279,15 @@ public class ShopInventoryTests : SceneTest {
 		Assert.False(inv.infoBox.activeSelf);
 		Assert.False(inv.u3HelmetSlot.highlight.activeSelf);
 		Assert.False(ui.usableHighlights[5].activeSelf);
+	}
+
+	// J17 with a party of four: the screen shows the party and the gold all the same.
+	[Fact]
+	public void InventoryScreenOfASmallerParty() {
+		BuildInventory(root, 4);
+		Open();
+		FrameDriver.Step();
+		Assert.Equal(("Class3", "1500"), (inv.lbU3UnitType.text, inv.playerGold5.text));
 	}
 
 	// J17 rules: swapping worn items takes the old item's stats off, current HP included; taking an item off
