@@ -18,7 +18,8 @@ public class ConfirmGameOver : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		pManager = (ProgressManager) GameObject.Find("ProgressManager").GetComponent("ProgressManager");
+		GameObject pObj = GameObject.Find("ProgressManager");
+		if (pObj) pManager = (ProgressManager) pObj.GetComponent("ProgressManager");
 	}
 	
 	/// <summary>

@@ -14,9 +14,10 @@ public class GameOverHandler : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Shows the fade screen, waits for it, then unloads unused assets before loading.
+	/// Shows the fade screen, waits for it, then unloads unused assets before loading the caller's
+	/// loading scene.
 	/// </summary>
-	IEnumerator WaitForFadeOutAndChangeLevel(float waitTime) {
+	IEnumerator WaitForFadeOutAndChangeLevel(float waitTime, string loadingScene) {
 
 		if ( fadeOutScreen != null)
 		{
@@ -26,7 +27,7 @@ public class GameOverHandler : MonoBehaviour {
 		yield return new WaitForSeconds(waitTime);
 		Resources.UnloadUnusedAssets();
 
-		SceneManager.LoadSceneAsync("PD-Loading Scene Start Music");
+		SceneManager.LoadSceneAsync(loadingScene);
 		
 
 
@@ -55,9 +56,7 @@ public class GameOverHandler : MonoBehaviour {
 		}
 		else
 		{
-			// Both buttons use this coroutine, so with a fade screen restart also loads
-			// "PD-Loading Scene Start Music" rather than "Loading Scene".
-			StartCoroutine( WaitForFadeOutAndChangeLevel(2.0f));
+			StartCoroutine( WaitForFadeOutAndChangeLevel(2.0f, "PD-Loading Scene Start Music"));
 		}
 	}
 	
@@ -86,7 +85,7 @@ public class GameOverHandler : MonoBehaviour {
 		}
 		else
 		{
-			StartCoroutine( WaitForFadeOutAndChangeLevel( 2.0f));
+			StartCoroutine( WaitForFadeOutAndChangeLevel( 2.0f, "Loading Scene"));
 		}
 	}
 	

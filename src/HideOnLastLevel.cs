@@ -8,7 +8,8 @@ public class HideOnLastLevel : MonoBehaviour {
 	/// On the final quest level this object hides itself and activates its replacement instead.
 	/// </summary>
 	void Start () {
-		proMgr = GameObject.Find("ProgressManager").GetComponent<ProgressManager>();
+		GameObject proObj = GameObject.Find("ProgressManager");
+		if (proObj) proMgr = proObj.GetComponent<ProgressManager>();
 		
 		if( (bool) proMgr && proMgr.isFinalQuestLevel)
 		{

@@ -481,8 +481,8 @@ public UIPopupList gameModeList;
 		if (highPolyModelsCheckbox.value)
 		{
 			PlayerPrefs.SetString("EnableHighPoly", "true");
-			// High poly overrides low-RAM: with both on, the level ends at 4, not 0.
-			QualitySettings.SetQualityLevel(4);
+			// High poly sets level 4, but a machine under 1100 MB keeps level 0 as below.
+			QualitySettings.SetQualityLevel(SystemInfo.systemMemorySize < 1100 ? 0 : 4);
 		}
 		else
 		{

@@ -14,9 +14,9 @@ public class SelectionAnimator : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        // Runs every frame; CompleteOthers queues idle behind whatever is playing, so legacy
-        // models keep idling.
-        if (isMechanim == false && aniBody.GetClip(idleClip.name) != null) {
+        // Runs every frame; once nothing plays, idle is queued again, so legacy models keep idling
+        // and the queue does not grow.
+        if (isMechanim == false && aniBody.GetClip(idleClip.name) != null && !aniBody.isPlaying) {
             aniBody.PlayQueued(idleClip.name, QueueMode.CompleteOthers);
         }
     }

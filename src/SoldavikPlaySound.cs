@@ -36,15 +36,15 @@ public class SoldavikPlaySound : MonoBehaviour {
 				
 				aSource.spatialBlend = 0.0f;
 				aSource.priority = 128;
-				aSource.PlayOneShot(aClip, PlayerPrefs.GetFloat("SFXValue"));
 				
 				if (UINGUI.instance != null && 
 					UINGUI.instance.aMixMgr != null &&
 					UINGUI.instance.aMixMgr.sfxGrp != null)
 				{
-					// The mixer group is assigned after PlayOneShot has been called.
+					// The mixer group is assigned before PlayOneShot, so the sound goes through it.
 					aSource.outputAudioMixerGroup = UINGUI.instance.aMixMgr.sfxGrp;
 				}
+				aSource.PlayOneShot(aClip, PlayerPrefs.GetFloat("SFXValue"));
 			}
 			else
 			{

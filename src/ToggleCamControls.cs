@@ -16,8 +16,6 @@ public class ToggleCamControls : MonoBehaviour {
 			else{
 				controlAnchor.SetActive(false);
 			}
-			// This runs after the preference checks, so the controls always end up hidden.
-			controlAnchor.SetActive(false);
 		}
 	}
 

@@ -48,8 +48,9 @@ public class UIAchievements : UIManager
 
     public void CloseUI()
     {
-        // Controls are not disabled here and the panel is not deactivated when the fade ends.
-        TweenAlpha.Begin(gameObject, 0.5f, 0);
+        // Runs ResetUI once when the fade ends, which disables the controls and hides the panel.
+        TweenAlpha newAlphaTween = TweenAlpha.Begin(gameObject, 0.5f, 0);
+        EventDelegate.Add(newAlphaTween.onFinished, ResetUI, true);
         TweenTransform newTween = TweenTransform.Begin(dialogBox, 0.5f, closePoint);
         newTween.eventReceiver = gameObject;
         newTween.callWhenFinished = "DestroyTween";

@@ -47,8 +47,9 @@ public class UILeaderboards : UIManager
             entryList[i] = newEntry;
         }
         theList.GetComponent<UIGrid>().repositionNow = true;
-        // Highlights the fifth row, so fewer than five scores throws IndexOutOfRange.
-        entryList[4].GetComponent<UILeaderBoardListing>().HighlightEntry();
+        // Highlights the fifth row, when there is one.
+        if (entryList.Length > 4)
+            entryList[4].GetComponent<UILeaderBoardListing>().HighlightEntry();
     }
 
     public void OpenUI()
@@ -82,7 +83,9 @@ public class UILeaderboards : UIManager
 
     public void CloseUI()
     {
-        TweenAlpha.Begin(gameObject, 0.5f, 0);
+        // Runs ResetUI once when the fade ends, which disables the controls and hides the panel.
+        TweenAlpha newAlphaTween = TweenAlpha.Begin(gameObject, 0.5f, 0);
+        EventDelegate.Add(newAlphaTween.onFinished, ResetUI, true);
         TweenTransform newTween = TweenTransform.Begin(dialogBox, 0.5f, closePoint);
         newTween.eventReceiver = gameObject;
         newTween.callWhenFinished = "DestroyTween";

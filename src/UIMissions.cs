@@ -48,8 +48,9 @@ public class UIMissions : UIManager
 
     public void CloseUI()
     {
-        // The panel stays active at zero alpha; ResetUI is not called when this close finishes.
-        TweenAlpha.Begin(gameObject, 0.5f, 0);
+        // Runs ResetUI once when the fade ends, which disables the controls and hides the panel.
+        TweenAlpha newAlphaTween = TweenAlpha.Begin(gameObject, 0.5f, 0);
+        EventDelegate.Add(newAlphaTween.onFinished, ResetUI, true);
         TweenTransform newTween = TweenTransform.Begin(dialogBox, 0.5f, closePoint);
         newTween.eventReceiver = gameObject;
         newTween.callWhenFinished = "DestroyTween";

@@ -694,9 +694,10 @@ public class UINGUIOverlay : MonoBehaviour {
 		TweenScale.Begin(obj, 0.2f, new Vector3(1.2f, 1.2f, 1.2f));
 
 		float duration=0;
+		bool settling=false, fading=false;
 		// Each number lives for about two seconds while drifting up one world unit per second. It
 		// pops to 1.2 scale, settles back to 1 after 0.2 seconds and fades out after 0.8 seconds.
-		// The tweens are begun again every frame once those times pass.
+		// Each tween is begun once, when its time passes.
 		while(duration<2){
 			// CameraControl must return a camera every frame while a number is alive, or this
 			// throws.
@@ -707,8 +708,8 @@ public class UINGUIOverlay : MonoBehaviour {
 			
 			pos+=new Vector3(0, 1f*Time.deltaTime, 0);
 			
-			if(duration>0.2f) TweenScale.Begin(obj, 0.1f, new Vector3(1, 1, 1));
-			if(duration>0.8f) TweenColor.Begin(obj, 0.5f, color);
+			if(duration>0.2f && !settling){ settling=true; TweenScale.Begin(obj, 0.1f, new Vector3(1, 1, 1)); }
+			if(duration>0.8f && !fading){ fading=true; TweenColor.Begin(obj, 0.5f, color); }
 			
 			duration+=Time.deltaTime;
 			yield return null;

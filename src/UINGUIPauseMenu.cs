@@ -63,16 +63,16 @@ public class UINGUIPauseMenu : MonoBehaviour {
 
 	/// <summary>
 	/// Waits for the fade screen to play before unloading unused assets and starting the async load
-	/// of the loading scene.
+	/// of the loading scene the caller's path without a fade screen loads.
 	/// </summary>
-	IEnumerator WaitForFadeOutAndChangeLevel(float waitTime) {
+	IEnumerator WaitForFadeOutAndChangeLevel(float waitTime, string loadingScene) {
 		//If a fade out screen exists, activate it
 		if(fadeOutScreen != null) {
 			fadeOutScreen.SetActive (true);
 		}
 		yield return new WaitForSeconds(waitTime);
 		Resources.UnloadUnusedAssets ();
-		SceneManager.LoadSceneAsync("PD-Loading Scene Start Music");
+		SceneManager.LoadSceneAsync(loadingScene);
 	}
 
 	public void OnLoadAutoSave(){
@@ -89,7 +89,7 @@ public class UINGUIPauseMenu : MonoBehaviour {
 				SceneManager.LoadSceneAsync("Loading Scene");
 				
 			} else {
-				StartCoroutine (WaitForFadeOutAndChangeLevel (2f));
+				StartCoroutine (WaitForFadeOutAndChangeLevel (2f, "Loading Scene"));
 			}
 		} else {
 			UINGUI.DisplayMessage("No Auto Save to Load");
@@ -119,7 +119,7 @@ public class UINGUIPauseMenu : MonoBehaviour {
 			Resources.UnloadUnusedAssets ();
 			SceneManager.LoadSceneAsync("PD-Loading Scene Start Music");
 		} else {
-			StartCoroutine (WaitForFadeOutAndChangeLevel (2f));
+			StartCoroutine (WaitForFadeOutAndChangeLevel (2f, "PD-Loading Scene Start Music"));
 		}
 	}
 	
@@ -149,7 +149,7 @@ public class UINGUIPauseMenu : MonoBehaviour {
 			SceneManager.LoadSceneAsync("Loading Scene");
 			
 		} else {
-			StartCoroutine (WaitForFadeOutAndChangeLevel (2f));
+			StartCoroutine (WaitForFadeOutAndChangeLevel (2f, "Loading Scene"));
 		}
 	}
 	

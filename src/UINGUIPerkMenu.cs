@@ -258,7 +258,7 @@ public class UINGUIPerkMenu : MonoBehaviour {
 		
 		string statusText=string.Empty;
 		if(selectedPerk.unlocked){statusText=" - Activated"; }
-		else if(state!=0){statusText=" - Insufficient Points"; }
+		else if(state==1){statusText=" - Insufficient Points"; }
 		
 		lbPerkName.text=selectedPerk.name;
 		lbPerkName.text+=statusText;

@@ -127,6 +127,8 @@ public class UINGUIUnitInfo : MonoBehaviour {
 	}
 	
 	public void ShowAbilityEffectToolTip(GameObject butObj){
+		// Hide clears the unit while the panel fades out; its icons show nothing then.
+		if(currentUnit==null) return;
 		int bid=0;
 		// When nothing matches, bid stays 0 and the first ability's tooltip is shown.
 		for(int i=0; i<abilityItems.Count; i++){
@@ -143,6 +145,7 @@ public class UINGUIUnitInfo : MonoBehaviour {
 	
 	
 	public void ShowEffectToolTip(GameObject butObj){
+		if(currentUnit==null) return;
 		int bid=0;
 		for(int i=0; i<effectItems.Count; i++){
 			if(effectItems[i].rootObj==butObj) bid=i;
@@ -165,7 +168,7 @@ public class UINGUIUnitInfo : MonoBehaviour {
 
 	//Hovered is an event used by NGUI
 	public void OnHoverAbilityItem(GameObject butObj, bool state){
-		if(state){
+		if(state && currentUnit!=null){
 			int bid=0;
 			for(int i=0; i<abilityItems.Count; i++){
 				if(abilityItems[i].rootObj==butObj) bid=i;
@@ -195,7 +198,7 @@ public class UINGUIUnitInfo : MonoBehaviour {
 	
 	//Hovered is an event used by NGUI
 	public void OnHoverEffectItem(GameObject butObj, bool state){
-		if(state){
+		if(state && currentUnit!=null){
 			int bid=0;
 			for(int i=0; i<effectItems.Count; i++){
 				if(effectItems[i].rootObj==butObj) bid=i;

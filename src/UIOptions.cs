@@ -41,7 +41,9 @@ public class UIOptions : UIManager {
 	}
 	
 	public void CloseUI() {
-		TweenAlpha.Begin(this.gameObject, 0.5f, 0.0f, 0.0f);
+		TweenAlpha twAlpha = TweenAlpha.Begin(this.gameObject, 0.5f, 0.0f, 0.0f);
+		// Runs once when the fade ends and returns everything to the hidden start state.
+		EventDelegate.Add(twAlpha.onFinished, ResetUI, true);
 		TweenTransform tweenTR = TweenTransform.Begin(dialogBox, 0.5f, closePoint);
 		tweenTR.method = UITweener.Method.EaseIn;
 		tweenTR.eventReceiver = this.gameObject;

@@ -43,6 +43,7 @@ namespace UnityEngine {
 		public List<string> played = new List<string>();   // stand-in: every clip name asked to play, in order
 		public List<string> queued = new List<string>();    // stand-in: clips waiting behind the playing one
 		public string playing;                               // stand-in: the clip playing now, or null
+		public bool isPlaying { get { return playing != null; } }
 
 		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
 		public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }

@@ -156,19 +156,18 @@ public class BattleFlowTests : BattleScene {
 		Assert.Equal(("C1Q3", "Loading Scene"), (Pref("LevelToLoad"), SceneManager.GetActiveScene().name));
 	}
 
-	// J29: Restart saves the inventory, forgets the autosave and loads the level again.
+	// J29: Restart saves the inventory, forgets the autosave and, after the fade, loads the level again.
 	[Fact]
 	public void PauseRestartSavesTheInventory() {
 		Party();
 		Unit("Drone", 1, 5, 5);
-		pause.fadeOutScreen = null;
 		InLevel("C1Q3");
 		BeginBattle();
 		inv.backPackU0.Equip(3, Knife());
 		PlayerPrefs.SetInt("Slot 2 Is Battle in Progress", 1);
 		hud.OnPauseButton();
 		pause.OnRestartButton();
-		Leave();
+		Leave(2);
 		Assert.Equal(("Combat Knife", 0, "CampSite"), (Pref("Slot 2 u0BackPackItem_BaseItemID_3"), PlayerPrefs.GetInt("Slot 2 Is Battle in Progress"), Pref("Slot 2 Battle Level in Progress")));
 		Assert.Equal(("C1Q3", "Loading Scene", 1f), (Pref("LevelToLoad"), SceneManager.GetActiveScene().name, Time.timeScale));
 	}

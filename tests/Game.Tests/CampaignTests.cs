@@ -407,8 +407,8 @@ public class CampaignTests : SceneTest {
 		Assert.Equal("", Key("Override nextScene"));
 	}
 
-	// J11 rules: a level before a quest's last, left for the camp, keeps the quest in progress at
-	// the next level, which the camp's resume button loads; the last level of week 5 goes on to
+	// J11 rules: a level before a quest's last hides what shows on the last level only; left for the
+	// camp, it keeps the quest in progress at the next level, which the camp's resume button loads; the last level of week 5 goes on to
 	// C2Q1 with "StoryQ6" first; a numbered bonus level marks its extra mission done, opens the
 	// levels up to the next one, leaves the quest as it was and returns to the PD camp.
 	[Fact]
@@ -418,6 +418,10 @@ public class CampaignTests : SceneTest {
 		LoadingScenesLoadTheirLevel();
 		ProgressManager progress = Battle("C1Q3R2");
 		progress.questID = "C1Q3";
+		GameObject finale = new GameObject("FinaleBanner");
+		finale.AddComponent<ShowOnLastLevel>();
+		FrameDriver.Step();
+		Assert.False(finale.activeSelf);
 		GameControlTB.UpdateCompletionAndReturnToCamp();
 		Assert.Equal("C1Q3R2", Key("LevelInProgress"));
 		Assert.Equal(13, IntKey("CampaignLevelsAvailable"));

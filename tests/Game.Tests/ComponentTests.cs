@@ -82,9 +82,9 @@ public class ComponentTests : SceneTest {
 	// J37 (units on screen): at Start one random skin and one random weapon show and the others
 	// hide, the skin holder rises by modYposition, the animators get a random "Blend" (0 or 1 when
 	// binary), the teleport plays its three particle systems (none unless all three are set);
-	// every frame the legacy selection animator queues idle, the banner keeps its X and Z tilt and
-	// the demo camera faces its agent; selecting plays the select clip then idle, or the
-	// "Selected" trigger.
+	// the legacy selection animator keeps idling without queueing it again, the banner keeps its X
+	// and Z tilt and the demo camera faces its agent; selecting plays the select clip then idle, or
+	// the "Selected" trigger.
 	[Fact]
 	public void UnitVisualsRandomiseAnimateAndFace() {
 		RandomlyEnableItem skins = Add<RandomlyEnableItem>("Unit");
@@ -126,6 +126,8 @@ public class ComponentTests : SceneTest {
 		Assert.True(teleport.spark.isPlaying && teleport.smoke.isPlaying && teleport.teleport.isPlaying);
 		Assert.False(partial.spark.isPlaying);
 		Assert.Equal("idle", legacy.aniBody.playing);
+		FrameDriver.Run(3);
+		Assert.Empty(legacy.aniBody.queued);
 		Assert.True(banner.transform.rotation == Quaternion.Euler(10, 90, 5));
 		Assert.True(cam.transform.forward == new Vector3(1, 0, 1).normalized);
 		legacy.PlaySelectionAnimation();

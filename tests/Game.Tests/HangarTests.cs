@@ -4,8 +4,8 @@ using Xunit;
 public class HangarTests : SceneTest {
 	// J34: the slide-in dialogs. Start hides each at its close point; OpenUI fades it in and slides
 	// the box to the open point, and when the box arrives the buttons and colliders come on.
-	// CloseUI fades it out and slides it back. The confirm dialog (bonusSpeedOpen 0.2: 0.3 s in,
-	// 0.7 s out) then resets and hides; the others stay active at alpha 0 with their controls on.
+	// CloseUI fades it out and slides it back, then resets and hides it (the confirm dialog,
+	// bonusSpeedOpen 0.2: 0.3 s in, 0.7 s out).
 	[Fact]
 	public void SlideInDialogsOpenAndClose() {
 		UIConfirmDialog confirm = Panel<UIConfirmDialog>("mainDialog");
@@ -41,7 +41,7 @@ public class HangarTests : SceneTest {
 		Assert.True(boards.theList.activeSelf);
 		foreach (UIManager p in others) Call(p, "CloseUI");
 		FrameDriver.RunFor(0.55f);
-		foreach (UIManager p in others) Shows(p, true, 0f, true, "closePoint");
+		foreach (UIManager p in others) Shows(p, false, 0f, false, "closePoint");
 	}
 
 	// The split-frame dialogs: when the dialog arrives the frame widens from half to full width
@@ -80,7 +80,7 @@ public class HangarTests : SceneTest {
 	}
 
 	// The kit's panels fill from their sample data: the leaderboard gets a row per PlayerScore (40)
-	// in its grid with the fifth highlighted; the statistics panel's stats box gets a row per
+	// in its grid with the fifth highlighted (a list of fewer has none); the statistics panel's stats box gets a row per
 	// GenericStat in its table, and opening the panel counts each value up over 1 s, "time" stats
 	// shown as h:mm:ss.
 	[Fact]
@@ -133,6 +133,9 @@ public class HangarTests : SceneTest {
 		Assert.Equal("36", Value(rows[3]));
 		FrameDriver.RunFor(0.55f);
 		Assert.Equal(new[] { "250000000", "500", "7:22:22", "72", "70:33:45" }, System.Array.ConvertAll(rows, Value));
+
+		boards.PopulateLeaderBoard(new System.Collections.ArrayList { new PlayerScore { playerName = "Solo" } });
+		Assert.Equal("Solo", Assert.Single(boards.entryList).GetComponent<UILeaderBoardListing>().nameLabel.text);
 	}
 
 	// The kit's effects: OpenShutters blocks input at once and grows both shutters to 1000 over

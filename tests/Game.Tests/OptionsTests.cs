@@ -234,7 +234,7 @@ public class OptionsTests : SceneTest {
 
 	// J15: a battle scene after the player saved post effects on, fog off, Low RAM on, touch zoom off
 	// and cam controls shown: the camera gets the desktop profile with HDR off, the fog and the heavy
-	// object are hidden, the zoom slider stays, and the cam controls are hidden whatever the option.
+	// object are hidden, the zoom slider stays, the cam controls' anchor shows and their update stays off.
 	[Fact]
 	public void StoredSettingsApplyInABattleScene() {
 		foreach (string k in "EnablePostEffects LowRAMMode DisableTouchZoomRotate ShowCamControls".Split(' '))
@@ -256,8 +256,8 @@ public class OptionsTests : SceneTest {
 		PostProcessingBehaviour pp = post.GetComponent<PostProcessingBehaviour>();
 		Assert.Same(post.postProcessProfileDesktop, pp.profile);
 		Assert.False(post.mainCam.allowHDR);
-		Assert.False(fog.activeSelf || heavy.activeSelf || camControls.activeSelf || toggle.controlAnchor.activeSelf);
-		Assert.True(zoom.activeSelf);
+		Assert.False(fog.activeSelf || heavy.activeSelf || camControls.activeSelf);
+		Assert.True(zoom.activeSelf && toggle.controlAnchor.activeSelf);
 	}
 
 	// First run in a battle scene (no option saved): post effects are stored "false" and not applied,
