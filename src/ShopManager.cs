@@ -142,8 +142,7 @@ public class ShopManager : MonoBehaviour {
 			transactButtonLbl.text ="SELL";
 		}
 
-		int totalAma = Mathf.Abs (totalAmt);
-		totalAmountLb.text = totalAma.ToString ();
+		totalAmountLb.text = Mathf.Abs (totalAmt).ToString ();
 
 		// A negative total (a net sale) is never above playerCash, so it always shows green.
 		if (totalAmt > playerCash) {
