@@ -326,7 +326,7 @@ public class InvStat {
         // holds only while Identifier has fewer than 100 members. A null argument throws
         // NullReferenceException.
         int valA = (int)a.id;
-        int valZ = (int)b.id;
+        int valB = (int)b.id;
         // DamageReduction leads armour, then DamageMaxMelee. A flat +5 DamageReduction scores 24 -
         // 10000 = -9976. Even as a negative percent it scores -8876, still ahead of every stat
         // without the bonus.
@@ -336,9 +336,9 @@ public class InvStat {
             valA -= 5000;
         }
         if (b.id == Identifier.DamageReduction) {
-            valZ -= 10000;
+            valB -= 10000;
         } else if (b.id == Identifier.DamageMaxMelee) {
-            valZ -= 5000;
+            valB -= 5000;
         }
         // Only the sign of amount matters, and zero counts as positive. A flat -2 HP scores 0 +
         // 1000 = 1000, so it follows a +10% SightRange at 7 + 100 = 107.
@@ -346,7 +346,7 @@ public class InvStat {
             valA += 1000;
         }
         if (b.amount < 0) {
-            valZ += 1000;
+            valB += 1000;
         }
         // Percent bonuses trail flat ones of the same sign, whatever their enum position. A flat
         // Other scores 25, while a percent HP scores 100.
@@ -354,13 +354,13 @@ public class InvStat {
             valA += 100;
         }
         if (b.modifier == Modifier.Percent) {
-            valZ += 100;
+            valB += 100;
         }
         // Scores tie only for the same id, sign and modifier. The size of amount never affects the
         // order.
-        if (valA < valZ) {
+        if (valA < valB) {
             return -1;
-        } else if (valA > valZ) {
+        } else if (valA > valB) {
             return 1;
         }
         return 0;
@@ -376,32 +376,32 @@ public class InvStat {
         // 14 - 10000 = -9986 and DamageReduction scores 24 - 5000 = -4976, so weapons list max
         // melee damage first.
         int valA = (int)a.id;
-        int valZ = (int)b.id;
+        int valB = (int)b.id;
         if (a.id == Identifier.DamageMaxMelee) {
             valA -= 10000;
         } else if (a.id == Identifier.DamageReduction) {
             valA -= 5000;
         }
         if (b.id == Identifier.DamageMaxMelee) {
-            valZ -= 10000;
+            valB -= 10000;
         } else if (b.id == Identifier.DamageReduction) {
-            valZ -= 5000;
+            valB -= 5000;
         }
         if (a.amount < 0) {
             valA += 1000;
         }
         if (b.amount < 0) {
-            valZ += 1000;
+            valB += 1000;
         }
         if (a.modifier == Modifier.Percent) {
             valA += 100;
         }
         if (b.modifier == Modifier.Percent) {
-            valZ += 100;
+            valB += 100;
         }
-        if (valA < valZ) {
+        if (valA < valB) {
             return -1;
-        } else if (valA > valZ) {
+        } else if (valA > valB) {
             return 1;
         }
         return 0;
