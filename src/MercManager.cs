@@ -25,9 +25,9 @@ public class MercManager : MonoBehaviour {
 
 	 				if (eachTile.unit.factionID == 0 && eachTile.unit.isPartyMember == true) {
 
-						foreach (Tile eachAttackTile in GridManager.GetAOETile (eachTile, 4)) {
-							if (eachAttackTile.unit == null && eachAttackTile.obstacle == null && eachAttackTile.walkable == true) {
-								deployTile = eachAttackTile;
+						foreach (Tile eachNearbyTile in GridManager.GetAOETile (eachTile, 4)) {
+							if (eachNearbyTile.unit == null && eachNearbyTile.obstacle == null && eachNearbyTile.walkable == true) {
+								deployTile = eachNearbyTile;
 								tileFound = true;
 								break;
 							}
