@@ -1333,8 +1333,8 @@ public class ShopInventoryManager : MonoBehaviour
         if (PlayerPrefs.GetInt("u0BackPackItemQuantity") > 0)
         {
             // Positions are read from 0 to quantity-1, matching the sl index used on save.
-            int num = PlayerPrefs.GetInt("u0BackPackItemQuantity");
-            for (int x = 0; x < num; x++)
+            int quantity = PlayerPrefs.GetInt("u0BackPackItemQuantity");
+            for (int x = 0; x < quantity; x++)
             {
                 int rBIDu0 = PlayerPrefs.GetInt("u0BackPackItem_BaseItemID_" + x);
 
@@ -1359,8 +1359,8 @@ public class ShopInventoryManager : MonoBehaviour
         // Load player item quantity
         if (PlayerPrefs.GetInt("u1BackPackItemQuantity") > 0)
         {
-            int num = PlayerPrefs.GetInt("u1BackPackItemQuantity");
-            for (int x = 0; x < num; x++)
+            int quantity = PlayerPrefs.GetInt("u1BackPackItemQuantity");
+            for (int x = 0; x < quantity; x++)
             {
                 int rBIDu1 = PlayerPrefs.GetInt("u1BackPackItem_BaseItemID_" + x);
 
@@ -1380,8 +1380,8 @@ public class ShopInventoryManager : MonoBehaviour
         // Load player item quantity
         if (PlayerPrefs.GetInt("u2BackPackItemQuantity") > 0)
         {
-            int num = PlayerPrefs.GetInt("u2BackPackItemQuantity");
-            for (int x = 0; x < num; x++)
+            int quantity = PlayerPrefs.GetInt("u2BackPackItemQuantity");
+            for (int x = 0; x < quantity; x++)
             {
                 int rBIDu2 = PlayerPrefs.GetInt("u2BackPackItem_BaseItemID_" + x);
 
@@ -1401,8 +1401,8 @@ public class ShopInventoryManager : MonoBehaviour
         // Load player item quantity
         if (PlayerPrefs.GetInt("u3BackPackItemQuantity") > 0)
         {
-            int num = PlayerPrefs.GetInt("u3BackPackItemQuantity");
-            for (int x = 0; x < num; x++)
+            int quantity = PlayerPrefs.GetInt("u3BackPackItemQuantity");
+            for (int x = 0; x < quantity; x++)
             {
                 int rBIDu3 = PlayerPrefs.GetInt("u3BackPackItem_BaseItemID_" + x);
 
@@ -1423,8 +1423,8 @@ public class ShopInventoryManager : MonoBehaviour
         // Load player item quantity
         if (PlayerPrefs.GetInt("u4BackPackItemQuantity") > 0)
         {
-            int num = PlayerPrefs.GetInt("u4BackPackItemQuantity");
-            for (int x = 0; x < num; x++)
+            int quantity = PlayerPrefs.GetInt("u4BackPackItemQuantity");
+            for (int x = 0; x < quantity; x++)
             {
                 int rBIDu4 = PlayerPrefs.GetInt("u4BackPackItem_BaseItemID_" + x);
 
@@ -1444,8 +1444,8 @@ public class ShopInventoryManager : MonoBehaviour
         // Load player item quantity
         if (PlayerPrefs.GetInt("u5BackPackItemQuantity") > 0)
         {
-            int num = PlayerPrefs.GetInt("u5BackPackItemQuantity");
-            for (int x = 0; x < num; x++)
+            int quantity = PlayerPrefs.GetInt("u5BackPackItemQuantity");
+            for (int x = 0; x < quantity; x++)
             {
                 int rBIDu5 = PlayerPrefs.GetInt("u5BackPackItem_BaseItemID_" + x);
 
