@@ -24,14 +24,14 @@ public partial class InventoryManager : MonoBehaviour
 				{
 					// The stored base item ID is looked up by name in InvDatabase. This lookup
 					// result is not checked for null before it is passed on.
-					InvBaseItem items = InvDatabase.FindByName(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u0BackPackItem_BaseItemID_" + i));
+					InvBaseItem baseItem = InvDatabase.FindByName(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u0BackPackItem_BaseItemID_" + i));
 					// The three keys are passed as key strings rather than values.
 					// RecreateItemFromBackPack reads the ID, quality and level for entry i itself.
 					// For i = 3 the level key is "Slot <n> u0BackPackItem_ItemLevel_3".
-					InvGameItem gameItems = RecreateItemFromBackPack(items, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u0BackPackItem_BaseItemID_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u0BackPackItem_Quality_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u0BackPackItem_ItemLevel_" + i);
+					InvGameItem gameItem = RecreateItemFromBackPack(baseItem, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u0BackPackItem_BaseItemID_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u0BackPackItem_Quality_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u0BackPackItem_ItemLevel_" + i);
 					// The same index i that named the saved keys is used as the backpack position.
 					// This keeps each item in the slot it was saved from.
-					gameItems = backPackU0.Equip(i, gameItems);
+					gameItem = backPackU0.Equip(i, gameItem);
 				}
 			}
 		}
@@ -43,9 +43,9 @@ public partial class InventoryManager : MonoBehaviour
 			{
 				if(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u1BackPackItem_Quality_" + i) != "Empty")
 				{
-					InvBaseItem items = InvDatabase.FindByName(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u1BackPackItem_BaseItemID_" + i));
-					InvGameItem gameItems = RecreateItemFromBackPack(items, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u1BackPackItem_BaseItemID_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u1BackPackItem_Quality_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u1BackPackItem_ItemLevel_" + i);
-					gameItems = backPackU1.Equip(i, gameItems);
+					InvBaseItem baseItem = InvDatabase.FindByName(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u1BackPackItem_BaseItemID_" + i));
+					InvGameItem gameItem = RecreateItemFromBackPack(baseItem, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u1BackPackItem_BaseItemID_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u1BackPackItem_Quality_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u1BackPackItem_ItemLevel_" + i);
+					gameItem = backPackU1.Equip(i, gameItem);
 				}
 			}
 		}
@@ -57,9 +57,9 @@ public partial class InventoryManager : MonoBehaviour
 			{
 				if(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u2BackPackItem_Quality_" + i) != "Empty")
 				{
-					InvBaseItem items = InvDatabase.FindByName(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u2BackPackItem_BaseItemID_" + i));
-					InvGameItem gameItems = RecreateItemFromBackPack(items, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u2BackPackItem_BaseItemID_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u2BackPackItem_Quality_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u2BackPackItem_ItemLevel_" + i);
-					gameItems = backPackU2.Equip(i, gameItems);
+					InvBaseItem baseItem = InvDatabase.FindByName(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u2BackPackItem_BaseItemID_" + i));
+					InvGameItem gameItem = RecreateItemFromBackPack(baseItem, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u2BackPackItem_BaseItemID_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u2BackPackItem_Quality_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u2BackPackItem_ItemLevel_" + i);
+					gameItem = backPackU2.Equip(i, gameItem);
 				}
 			}
 		}
@@ -71,9 +71,9 @@ public partial class InventoryManager : MonoBehaviour
 			{
 				if(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u3BackPackItem_Quality_" + i) != "Empty")
 				{
-					InvBaseItem items = InvDatabase.FindByName(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u3BackPackItem_BaseItemID_" + i));
-					InvGameItem gameItems = RecreateItemFromBackPack(items, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u3BackPackItem_BaseItemID_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u3BackPackItem_Quality_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u3BackPackItem_ItemLevel_" + i);
-					gameItems = backPackU3.Equip(i, gameItems);
+					InvBaseItem baseItem = InvDatabase.FindByName(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u3BackPackItem_BaseItemID_" + i));
+					InvGameItem gameItem = RecreateItemFromBackPack(baseItem, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u3BackPackItem_BaseItemID_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u3BackPackItem_Quality_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u3BackPackItem_ItemLevel_" + i);
+					gameItem = backPackU3.Equip(i, gameItem);
 				}
 			}
 		}
@@ -85,9 +85,9 @@ public partial class InventoryManager : MonoBehaviour
 			{
 				if(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u4BackPackItem_Quality_" + i) != "Empty")
 				{
-					InvBaseItem items = InvDatabase.FindByName(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u4BackPackItem_BaseItemID_" + i));
-					InvGameItem gameItems = RecreateItemFromBackPack(items, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u4BackPackItem_BaseItemID_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u4BackPackItem_Quality_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u4BackPackItem_ItemLevel_" + i);
-					gameItems = backPackU4.Equip(i, gameItems);
+					InvBaseItem baseItem = InvDatabase.FindByName(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u4BackPackItem_BaseItemID_" + i));
+					InvGameItem gameItem = RecreateItemFromBackPack(baseItem, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u4BackPackItem_BaseItemID_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u4BackPackItem_Quality_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u4BackPackItem_ItemLevel_" + i);
+					gameItem = backPackU4.Equip(i, gameItem);
 				}
 			}
 		}
@@ -99,9 +99,9 @@ public partial class InventoryManager : MonoBehaviour
 			{
 				if(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u5BackPackItem_Quality_" + i) != "Empty")
 				{
-					InvBaseItem items = InvDatabase.FindByName(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u5BackPackItem_BaseItemID_" + i));
-					InvGameItem gameItems = RecreateItemFromBackPack(items, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u5BackPackItem_BaseItemID_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u5BackPackItem_Quality_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u5BackPackItem_ItemLevel_" + i);
-					gameItems = backPackU5.Equip(i, gameItems);
+					InvBaseItem baseItem = InvDatabase.FindByName(PlayerPrefs.GetString("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u5BackPackItem_BaseItemID_" + i));
+					InvGameItem gameItem = RecreateItemFromBackPack(baseItem, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u5BackPackItem_BaseItemID_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u5BackPackItem_Quality_" + i, "Slot " + PlayerPrefs.GetInt("ActiveSlot") + " u5BackPackItem_ItemLevel_" + i);
+					gameItem = backPackU5.Equip(i, gameItem);
 				}
 			}
 		}
