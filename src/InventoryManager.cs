@@ -190,13 +190,13 @@ public partial class InventoryManager : MonoBehaviour
 		{
 			while (enumerator.MoveNext())
 			{
-				UIItemSlot uiitemSlot = enumerator.Current;
-				if (uiitemSlot.gameItem != null)
+				UIItemSlot slot = enumerator.Current;
+				if (slot.gameItem != null)
 				{
 					// owningUnitNum is taken from the slot rather than from its position in
 					// equipSlots. The list skips shield slots for two-handed users, so position
 					// does not map to a unit.
-					this.EquipPlayerEquipment(uiitemSlot.gameItem, uiitemSlot.owningUnitNum);
+					this.EquipPlayerEquipment(slot.gameItem, slot.owningUnitNum);
 				}
 			}
 		}
