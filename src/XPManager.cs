@@ -1300,9 +1300,7 @@ public class XPManager : MonoBehaviour
         // rounding. Worked values: level 0 needs 1000, level 1 needs 1000 + 1000*round(0.8) =
         // 2000, level 2 needs 1000 + 1000*round(6.4) = 7000, and level 3 needs 1000 +
         // 1000*round(21.6) = 23000.
-        int xp = 1000 + (1000 * Mathf.RoundToInt((4 * Mathf.Pow(level, 3)) / 5));
-
-        return xp;
+        return 1000 + (1000 * Mathf.RoundToInt((4 * Mathf.Pow(level, 3)) / 5));
     }
 
     /// <summary>
