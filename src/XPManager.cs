@@ -898,8 +898,8 @@ public class XPManager : MonoBehaviour
         {
 
 
-            var rangerHPMin = 7;
-            var rangerHpMax = 0;
+            var unitHPMin = 7;
+            var unitHPMax = 0;
 
             int unitAPMin = 7;
             int unitAPMax = 0;
@@ -908,16 +908,16 @@ public class XPManager : MonoBehaviour
             // one flag set, the last matching block would set the ranges.
             if (unit.isFighter)
             {
-                rangerHPMin = 7;
-                rangerHpMax = 17;
+                unitHPMin = 7;
+                unitHPMax = 17;
 
                 unitAPMax = 13;
             }
 
             if (unit.isWizard)
             {
-                rangerHPMin = 7;
-                rangerHpMax = 13;
+                unitHPMin = 7;
+                unitHPMax = 13;
 
                 unitAPMax = 17;
             }
@@ -925,14 +925,14 @@ public class XPManager : MonoBehaviour
 
             if (unit.isShooter)
             {
-                rangerHPMin = 7;
-                rangerHpMax = 15;
+                unitHPMin = 7;
+                unitHPMax = 15;
 
                 unitAPMax = 15;
             }
             // Unity's integer Random.Range excludes the maximum. A fighter therefore gains 7 to 16
             // life, a wizard 7 to 12 and a shooter 7 to 14.
-            var hp = UnityEngine.Random.Range(rangerHPMin, rangerHpMax);
+            var hp = UnityEngine.Random.Range(unitHPMin, unitHPMax);
             // The same exclusive maximum applies to action. A fighter gains 7 to 12, a wizard 7 to
             // 16 and a shooter 7 to 14, since unitAPMin stays at 7 for every class.
             var ap = UnityEngine.Random.Range(unitAPMin, unitAPMax);
