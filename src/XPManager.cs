@@ -955,18 +955,18 @@ public class XPManager : MonoBehaviour
             var stat2 = UnityEngine.Random.Range(10, 20);
             var stat3 = UnityEngine.Random.Range(20, 30);
 
-            int[] myInts = new int[3];
-            myInts[0] = stat1;
-            myInts[1] = stat2;
-            myInts[2] = stat3;
+            int[] statRolls = new int[3];
+            statRolls[0] = stat1;
+            statRolls[1] = stat2;
+            statRolls[2] = stat3;
             var statStrngs = new string[3];
-            for (var i = 0; i < myInts.Length; i++)
+            for (var i = 0; i < statRolls.Length; i++)
             {
 
                 // Digit 0 gives a class-specific boost: counter attack for a fighter, morale for a
                 // wizard and ranged attack for a shooter. A unit with none of these flags gets no
                 // boost and an empty label for this pick.
-                if (myInts[i] == 0 || myInts[i] == 10 || myInts[i] == 20)
+                if (statRolls[i] == 0 || statRolls[i] == 10 || statRolls[i] == 20)
                 {
                     if (unit.isFighter)
                     {
@@ -992,13 +992,13 @@ public class XPManager : MonoBehaviour
                         PlayerPrefs.SetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " AttRange", PlayerPrefs.GetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " AttRange") + .1f);
                     }
                 }
-                else if (myInts[i] == 1 || myInts[i] == 11 || myInts[i] == 21)
+                else if (statRolls[i] == 1 || statRolls[i] == 11 || statRolls[i] == 21)
                 {
                     unit.critDef += .1f;
                     statStrngs[i] = "+10% Crit Resist";
                     PlayerPrefs.SetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " CritDef", PlayerPrefs.GetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " CritDef") + .1f);
                 }
-                else if (myInts[i] == 2 || myInts[i] == 12 || myInts[i] == 22)
+                else if (statRolls[i] == 2 || statRolls[i] == 12 || statRolls[i] == 22)
                 {
                     unit.criticalMelee += .1f;
                     unit.criticalRange += .1f;
@@ -1007,25 +1007,25 @@ public class XPManager : MonoBehaviour
                     PlayerPrefs.SetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " CriticalRange", PlayerPrefs.GetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " CriticalRange") + .1f);
 
                 }
-                else if (myInts[i] == 3 || myInts[i] == 13 || myInts[i] == 23)
+                else if (statRolls[i] == 3 || statRolls[i] == 13 || statRolls[i] == 23)
                 {
                     unit.damageReduc += 1;
                     statStrngs[i] = "+1 Armour";
                     PlayerPrefs.SetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " DamageReduc", PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " DamageReduc") + 1);
                 }
-                else if (myInts[i] == 4 || myInts[i] == 14 || myInts[i] == 24)
+                else if (statRolls[i] == 4 || statRolls[i] == 14 || statRolls[i] == 24)
                 {
                     unit.damageReduc += 1;
                     statStrngs[i] = "+1 Armour";
                     PlayerPrefs.SetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " DamageReduc", PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " DamageReduc") + 1);
                 }
-                else if (myInts[i] == 5 || myInts[i] == 15 || myInts[i] == 25)
+                else if (statRolls[i] == 5 || statRolls[i] == 15 || statRolls[i] == 25)
                 {
                     unit.defend += .1f;
                     statStrngs[i] = "+10% Evasion";
                     PlayerPrefs.SetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " Defend", PlayerPrefs.GetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " Defend") + .1f);
                 }
-                else if (myInts[i] == 6 || myInts[i] == 16 || myInts[i] == 26)
+                else if (statRolls[i] == 6 || statRolls[i] == 16 || statRolls[i] == 26)
                 {
                     unit.meleeDamageMax += 3;
                     unit.meleeDamageMin += 3;
@@ -1042,13 +1042,13 @@ public class XPManager : MonoBehaviour
                         PlayerPrefs.SetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " RangeDamageMin", PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " RangeDamageMin") + 3);
                     }
                 }
-                else if (myInts[i] == 7 || myInts[i] == 17 || myInts[i] == 27)
+                else if (statRolls[i] == 7 || statRolls[i] == 17 || statRolls[i] == 27)
                 {
                     unit.courage += .05f;
                     statStrngs[i] = "+ 5 Morale";
                     PlayerPrefs.SetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " Courage", PlayerPrefs.GetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " Courage") + .05f);
                 }
-                else if (myInts[i] == 8 || myInts[i] == 18 || myInts[i] == 28)
+                else if (statRolls[i] == 8 || statRolls[i] == 18 || statRolls[i] == 28)
                 {
                     unit.attMelee += .1f;
                     unit.attRange += .1f;
@@ -1061,7 +1061,7 @@ public class XPManager : MonoBehaviour
                         PlayerPrefs.SetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " AttRange", PlayerPrefs.GetFloat("Slot " + PlayerPrefs.GetInt("ActiveSlot") + " Unit " + unitNum + " AttRange") + .1f);
                     }
                 }
-                else if (myInts[i] == 9 || myInts[i] == 19 || myInts[i] == 29)
+                else if (statRolls[i] == 9 || statRolls[i] == 19 || statRolls[i] == 29)
                 {
 
                     statStrngs[i] = "+1 Counter Attack";
