@@ -243,26 +243,26 @@ public class InGameSaveManager : MonoBehaviour {
 
 
 						if (PlayerPrefs.GetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit Active Ability Effect Count") > 0) {
-							int viewCounter = 0;
-							while (viewCounter < PlayerPrefs.GetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit Active Ability Effect Count")) {
+							int activeAbilityCounter = 0;
+							while (activeAbilityCounter < PlayerPrefs.GetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit Active Ability Effect Count")) {
 
 								if (eachTile.unit != null) {
 									// Reapplying the ability rebuilds the effect with fresh
 									// durations; the loop below then overwrites them with the
 									// saved ones, guarded in case the rebuilt list is shorter.
-									eachTile.unit.ApplyAbility (AbilityManagerTB.GetUnitAbility (PlayerPrefs.GetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit Active Ability " + viewCounter.ToString () + "ID")));	
+									eachTile.unit.ApplyAbility (AbilityManagerTB.GetUnitAbility (PlayerPrefs.GetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit Active Ability " + activeAbilityCounter.ToString () + "ID")));	
 								}
 								int effectCounter = 0;
 
-								while (effectCounter < PlayerPrefs.GetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit Active Ability " + viewCounter.ToString () + " Effect Count")) {
+								while (effectCounter < PlayerPrefs.GetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit Active Ability " + activeAbilityCounter.ToString () + " Effect Count")) {
 									if (eachTile.unit != null) {
-										if (viewCounter < eachTile.unit.activeUnitAbilityEffectList.Count && effectCounter < eachTile.unit.activeUnitAbilityEffectList [viewCounter].effectAttrs.Count) {
-											eachTile.unit.activeUnitAbilityEffectList [viewCounter].effectAttrs [effectCounter].duration = PlayerPrefs.GetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit Active Ability " + viewCounter.ToString () + " Effect " + effectCounter.ToString ());	
+										if (activeAbilityCounter < eachTile.unit.activeUnitAbilityEffectList.Count && effectCounter < eachTile.unit.activeUnitAbilityEffectList [activeAbilityCounter].effectAttrs.Count) {
+											eachTile.unit.activeUnitAbilityEffectList [activeAbilityCounter].effectAttrs [effectCounter].duration = PlayerPrefs.GetInt ("Slot " + PlayerPrefs.GetInt ("ActiveSlot").ToString () + " Tile " + tileCounter.ToString () + " Unit Active Ability " + activeAbilityCounter.ToString () + " Effect " + effectCounter.ToString ());	
 										}
 									}
 									effectCounter++;
 								}
-								viewCounter++;
+								activeAbilityCounter++;
 							}
 						}
 						int unitAbilityCounter = 0;
