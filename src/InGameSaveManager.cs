@@ -197,9 +197,9 @@ public class InGameSaveManager : MonoBehaviour {
 						eachTile.unit = refUnit;
 						//Add Character to FactionList
 					
-						foreach (Faction factions in UnitControl.instance.allFactionList) {
-							if (factions.factionID == refUnit.factionID) {
-								factions.allUnitList.Add (refUnit);
+						foreach (Faction faction in UnitControl.instance.allFactionList) {
+							if (faction.factionID == refUnit.factionID) {
+								faction.allUnitList.Add (refUnit);
 								break;
 							}
 						}
