@@ -90,7 +90,7 @@ public class EquipmentManager : MonoBehaviour
                     // A tile saved as occupied may hold no unit now; such tiles are skipped, but
                     // yy still advances. The values were saved without the perk bonuses, which
                     // are added back.
-                    if ((Object)t.unit != (Object)null)
+                    if (t.unit != null)
                     {
                         t.unit.HP = PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Unit HP") + t.unit.GetPerkHP();
                         t.unit.AP = PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Unit AP") + t.unit.GetPerkAP();

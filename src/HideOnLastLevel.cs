@@ -11,7 +11,7 @@ public class HideOnLastLevel : MonoBehaviour {
 		GameObject proObj = GameObject.Find("ProgressManager");
 		if (proObj) proMgr = proObj.GetComponent<ProgressManager>();
 		
-		if( (bool) proMgr && proMgr.isFinalQuestLevel)
+		if( proMgr && proMgr.isFinalQuestLevel)
 		{
 			gameObject.SetActive(false);
 			

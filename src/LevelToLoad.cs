@@ -12,6 +12,6 @@ public class LevelToLoad : MonoBehaviour {
     {
         // The unload is started before the scene load begins.
         Resources.UnloadUnusedAssets();
-        AsyncOperation asynch = SceneManager.LoadSceneAsync(levelToLoad);
+        SceneManager.LoadSceneAsync(levelToLoad);
     }
 }
