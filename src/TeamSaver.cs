@@ -43,8 +43,6 @@ public class TeamSaver : MonoBehaviour {
         // Three modes: with both flags false every selected unit is saved; reselect replaces one
         // party member; merc selector records a mercenary and leaves the scene.
         if (isReselectHeroScreen == false && isMercSelector == false) {
-            var chosenUnitTbs = new List<UnitTB>();
-
             var count = 0;
 
             // Save Unit Classes to clear save: all six, so a smaller party leaves none of the old one
