@@ -80,23 +80,23 @@ public class EquipmentManager : MonoBehaviour
         {
             iManager.EquipAllInventory();
             iManager.UpdateUnitStats();
-            int yy = 0;
-            // yy counts every tile in GetAllTiles order, so saved HP and AP only line up with the
+            int tileCounter = 0;
+            // tileCounter counts every tile in GetAllTiles order, so saved HP and AP only line up with the
             // right tile if that order matches the order used when saving.
             foreach (Tile t in GridManager.GetAllTiles())
             {
-                if (PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Occupied Status") == 1)
+                if (PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + tileCounter.ToString() + " Occupied Status") == 1)
                 {
                     // A tile saved as occupied may hold no unit now; such tiles are skipped, but
-                    // yy still advances. The values were saved without the perk bonuses, which
+                    // tileCounter still advances. The values were saved without the perk bonuses, which
                     // are added back.
                     if (t.unit != null)
                     {
-                        t.unit.HP = PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Unit HP") + t.unit.GetPerkHP();
-                        t.unit.AP = PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + yy.ToString() + " Unit AP") + t.unit.GetPerkAP();
+                        t.unit.HP = PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + tileCounter.ToString() + " Unit HP") + t.unit.GetPerkHP();
+                        t.unit.AP = PreviewLabs.PlayerPrefs.GetInt("Slot " + PlayerPrefs.GetInt("ActiveSlot").ToString() + " Tile " + tileCounter.ToString() + " Unit AP") + t.unit.GetPerkAP();
                      }
                 }
-                yy += 1;
+                tileCounter += 1;
             }
         }
         UINGUI.instance.RefreshPlayerUnitHUDSummaryAuto();
