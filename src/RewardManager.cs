@@ -34,14 +34,14 @@ public class RewardManager : MonoBehaviour {
 			int randID = Random.Range(0,list.Count);
 			InvBaseItem item = list[randID];
 			
-			InvGameItem game = new InvGameItem(randID, item);
+			InvGameItem gameItem = new InvGameItem(randID, item);
 			// The quality starts at 2 plus qualityBonus, and the top is clamped to at least 2 and
 			// stays exclusive.
-			game.quality = (InvGameItem.Quality) Random.Range(2+qualityBonus,Mathf.Clamp(highestQualityVal-qualityReduction,2,highestQualityVal-qualityReduction));
-			game.itemLevel = NGUITools.RandomRange(item.minItemLevel+itemLevelBonus,Mathf.Clamp(item.maxItemLevel - itemLevelReduction,item.minItemLevel,item.maxItemLevel-itemLevelReduction));
+			gameItem.quality = (InvGameItem.Quality) Random.Range(2+qualityBonus,Mathf.Clamp(highestQualityVal-qualityReduction,2,highestQualityVal-qualityReduction));
+			gameItem.itemLevel = NGUITools.RandomRange(item.minItemLevel+itemLevelBonus,Mathf.Clamp(item.maxItemLevel - itemLevelReduction,item.minItemLevel,item.maxItemLevel-itemLevelReduction));
 			
 			// Each reward goes into backpack slot i, starting from 0.
-			backpack.Equip(i,game);
+			backpack.Equip(i,gameItem);
 		}	
 	}
 }
