@@ -24,7 +24,7 @@ public class NGUIItem {
 	/// Copies rootObj under the same parent, placed at pos from the original.
 	/// </summary>
 	protected GameObject CloneRoot (string name, Vector3 pos) {
-		GameObject obj=(GameObject)MonoBehaviour.Instantiate(rootObj);
+		GameObject obj=MonoBehaviour.Instantiate(rootObj);
 		obj.name=name;
 		Transform srcT=rootObj.transform;
 		Transform objT=obj.transform;

@@ -233,7 +233,7 @@ public class UINGUIOverlay : MonoBehaviour {
 					
 					// Integer division truncates, so with 4 AP left and 3 AP per attack this shows
 					// "x1". The divisor must not be zero, or the division throws.
-					int attackCount=(int)APremaining/sUnit.GetAPCostAttack();
+					int attackCount=APremaining/sUnit.GetAPCostAttack();
 					lbHoverAttacks.text="x"+attackCount;
 				
 				}
@@ -678,7 +678,7 @@ public class UINGUIOverlay : MonoBehaviour {
 		// point from stacking exactly on top of each other.
 		pos+=new Vector3(Random.Range(-0.3f, 0.3f), Random.Range(-0.3f, 0.3f), Random.Range(-0.3f, 0.3f));
 		
-		GameObject obj=(GameObject)Instantiate(dmgOverlayObject);
+		GameObject obj=Instantiate(dmgOverlayObject);
 		obj.transform.parent=dmgOverlayObject.transform.parent;
 		obj.transform.localScale=Vector3.zero;
 		Utility.SetActive(obj, true);

@@ -58,7 +58,7 @@ public class UnitOverlay : NGUIItem {
 	}
 	
 	public UnitOverlay CloneItem(string name, UnitTB un){
-		GameObject obj=(GameObject)MonoBehaviour.Instantiate(rootObj);
+		GameObject obj=MonoBehaviour.Instantiate(rootObj);
 		obj.name=name;
 		
 		UnitOverlay ni= new UnitOverlay(obj, un);
