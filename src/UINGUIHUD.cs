@@ -82,22 +82,22 @@ public class UINGUIHUD : MonoBehaviour {
     /// </summary>
     public bool CheckUnitForGuard(UnitTB unit)
     {
-        bool toRet = false;
+        bool canGuard = false;
         for (int i = 0; i < unit.unitAbilityList.Count; i++)
         {
             if (unit.unitAbilityList[i].name == "Guard" && unit.AP >= unit.unitAbilityList[i].cost && !unit.IsStunned() && unit.abilityDisabled <= 0)
             {
-                toRet = true;
+                canGuard = true;
             }
         }
         for (int i = 0; i < unit.activeUnitAbilityEffectList.Count; i++)
         {
             if (unit.activeUnitAbilityEffectList[i].name == "Guard")
             {
-                toRet = false;
+                canGuard = false;
             }
         }
-        return toRet;
+        return canGuard;
     }
 
     void OnEnable () {

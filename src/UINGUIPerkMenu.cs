@@ -39,8 +39,8 @@ public class UINGUIPerkMenu : MonoBehaviour {
 	public static UINGUIPerkMenu instance;
 	
 	
-	public void SetShowPlayerPoint(bool flag){
-		showPlayerPoint=flag;
+	public void SetShowPlayerPoint(bool show){
+		showPlayerPoint=show;
 		UpdatePoint();
 	}
  
@@ -51,11 +51,11 @@ public class UINGUIPerkMenu : MonoBehaviour {
 	}
 	
 	void Start(){   
-		PerkManagerTB perkOff = (PerkManagerTB)FindObjectOfType(typeof(PerkManagerTB));
+		PerkManagerTB perkManager = (PerkManagerTB)FindObjectOfType(typeof(PerkManagerTB));
 			
 			// With no PerkManagerTB in the scene, the buttons are never built and the menu is
 			// never hidden here.
-			if (perkOff == null){  
+			if (perkManager == null){  
 				return;
 			}
 		

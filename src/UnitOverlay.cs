@@ -61,13 +61,13 @@ public class UnitOverlay : NGUIItem {
 		GameObject obj=MonoBehaviour.Instantiate(rootObj);
 		obj.name=name;
 		
-		UnitOverlay ni= new UnitOverlay(obj, un);
+		UnitOverlay overlay= new UnitOverlay(obj, un);
  		// The clone takes the template's parent, position and scale, so every overlay starts
  		// stacked on the template until something moves it.
- 		ni.rootT.parent=rootT.parent;
-		ni.rootT.localPosition=rootT.localPosition;
-		ni.rootT.localScale=rootT.localScale;
-		return ni;
+ 		overlay.rootT.parent=rootT.parent;
+		overlay.rootT.localPosition=rootT.localPosition;
+		overlay.rootT.localScale=rootT.localScale;
+		return overlay;
 	}
 	
 }
