@@ -59,7 +59,7 @@ public class UIAchievements : UIManager
 
     void DestroyTween()
     {
-        TweenTransform currentTween = (TweenTransform)dialogBox.GetComponent<TweenTransform>();
+        TweenTransform currentTween = dialogBox.GetComponent<TweenTransform>();
         Destroy(currentTween);
     }
 }

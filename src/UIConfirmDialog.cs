@@ -62,7 +62,7 @@ public class UIConfirmDialog : UIManager
 
     void DestroyTween()
     {
-        TweenTransform currentTween = (TweenTransform)mainDialog.GetComponent<TweenTransform>();
+        TweenTransform currentTween = mainDialog.GetComponent<TweenTransform>();
         Destroy(currentTween);
     }
 }

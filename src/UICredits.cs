@@ -45,7 +45,7 @@ public class UICredits : UIManager
 
     void PublishCredit()
     {
-        GameObject newCredit = (GameObject)Instantiate(entryPrefab);
+        GameObject newCredit = Instantiate(entryPrefab);
         currentEntry = newCredit;
 
         newCredit.transform.parent = creditsContainer.transform;

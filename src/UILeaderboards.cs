@@ -33,7 +33,7 @@ public class UILeaderboards : UIManager
 
         for (int i = 0; i < scoreData.Count; i++)
         {
-            GameObject newEntry = (GameObject)Instantiate(entryPrefab);
+            GameObject newEntry = Instantiate(entryPrefab);
             newEntry.transform.parent = theList.transform;
             newEntry.transform.localScale = new Vector3(1, 1, 1);
             // The position is temporary; the grid repositions every child on its next update.
@@ -94,7 +94,7 @@ public class UILeaderboards : UIManager
 
     void DestroyTween()
     {
-        TweenTransform currentTween = (TweenTransform)dialogBox.GetComponent<TweenTransform>();
+        TweenTransform currentTween = dialogBox.GetComponent<TweenTransform>();
         Destroy(currentTween);
     }
 }

@@ -17,7 +17,7 @@ public class UIStatsBox : MonoBehaviour {
 		generatedStats = new GameObject[statsArray.Count];
 		
 		for (int i = 0; i < statsArray.Count; i++) {
-			generatedStats[i] = Instantiate(statPrefab, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity) as GameObject;
+			generatedStats[i] = Instantiate(statPrefab, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
 			generatedStats[i].transform.parent = statsTable.gameObject.transform;
 			generatedStats[i].layer = 8;
 			// Setting parent keeps the world transform, so local scale and position are reset to
