@@ -9,23 +9,23 @@ public UIPopupList screenResPopUp;
 		Debug.Log(screenResPopUp.value.Substring(0, screenResPopUp.value.LastIndexOf("x")));
 		Debug.Log(screenResPopUp.value.Substring(screenResPopUp.value.LastIndexOf("x")));
 		
-		// The text before the last "x" is the width. It is stored in resolutionHeight but passed
-		// as the first argument, which is width, so "1920x1080" still gives 1920 by 1080. Text
-		// that is not a number throws.
-		int resolutionHeight = int.Parse(screenResPopUp.value.Substring(0, screenResPopUp.value.LastIndexOf("x")));
-		Debug.Log("Height: " + resolutionHeight);
+		// The text before the last "x" is the width, passed as the first argument, so "1920x1080"
+		// gives 1920 by 1080; the logs below label the two the other way round. Text that is not a
+		// number throws.
+		int resolutionWidth = int.Parse(screenResPopUp.value.Substring(0, screenResPopUp.value.LastIndexOf("x")));
+		Debug.Log("Height: " + resolutionWidth);
 			
-		int resolutionWidth = int.Parse(screenResPopUp.value.Substring(screenResPopUp.value.LastIndexOf("x") + 1));
-		Debug.Log("Width: " + resolutionWidth);
+		int resolutionHeight = int.Parse(screenResPopUp.value.Substring(screenResPopUp.value.LastIndexOf("x") + 1));
+		Debug.Log("Width: " + resolutionHeight);
 			
 		// Keeps the current fullscreen mode.
 		if (Screen.fullScreen)
 		{
-			Screen.SetResolution(resolutionHeight, resolutionWidth, true);
+			Screen.SetResolution(resolutionWidth, resolutionHeight, true);
 		}
 		else
 		{
-			Screen.SetResolution(resolutionHeight, resolutionWidth, false);
+			Screen.SetResolution(resolutionWidth, resolutionHeight, false);
 		}
 	}
 	else
