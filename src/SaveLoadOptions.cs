@@ -367,16 +367,16 @@ public UIPopupList gameModeList;
 		
 		if (screenResPopUp != null)
 		{
-			Resolution[] testList = Screen.resolutions;
+			Resolution[] resolutions = Screen.resolutions;
 			// The current resolution is chosen before the list is filled, so it is selected even
 			// if it is not among the listed resolutions.
 			screenResPopUp.items.Clear();
 				
 			screenResPopUp.value = Screen.currentResolution.width.ToString() + "x" + Screen.currentResolution.height.ToString();
 					
-			for (int i = 0; i < testList.Length; i++)
+			for (int i = 0; i < resolutions.Length; i++)
 			{
-				screenResPopUp.items.Add(testList[i].width.ToString() + "x" + testList[i].height.ToString());
+				screenResPopUp.items.Add(resolutions[i].width.ToString() + "x" + resolutions[i].height.ToString());
 			}
 		}
 		

@@ -161,10 +161,10 @@ public class UIMainMenu : UIManager
         float animDurPanel = 1.2f;
         float animDurButtons = 0.8f;
 
-        TweenAlpha openAlpha = TweenAlpha.Begin(gameObject, animDurPanel, 0);
+        TweenAlpha closeAlpha = TweenAlpha.Begin(gameObject, animDurPanel, 0);
         // One-shot: ResetUI snaps everything to closed and deactivates the panel once the alpha
         // reaches zero.
-        EventDelegate.Add(openAlpha.onFinished, ResetUI, true);
+        EventDelegate.Add(closeAlpha.onFinished, ResetUI, true);
         TweenPosition tweenCamera = TweenPosition.Begin(interfaceCamera, animDurPanel, posClosedCam);
         tweenCamera.method = UITweener.Method.EaseInOut;
 
