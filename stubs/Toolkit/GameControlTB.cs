@@ -102,7 +102,7 @@ public class GameControlTB : MonoBehaviour {
 			unit.attackRemain=unit.attackPerTurn;
 			unit.counterAttackRemain=unit.counterPerTurn;
 			if(fullAPOnStart) unit.AP=unit.fullAP;
-			else unit.AP=Mathf.Min(unit.fullAP, unit.AP+Mathf.RoundToInt(Random.Range((float)unit.APGainMin, (float)unit.APGainMax)));
+			else unit.AP=Mathf.Min(unit.fullAP, unit.AP+Mathf.RoundToInt(Random.Range(unit.APGainMin, unit.APGainMax)));
 		}
 		if(onNextTurnE!=null) onNextTurnE();
 		if(!IsPlayerTurn()) StartCoroutine(PassTurn());

@@ -45,7 +45,7 @@ public class GridManager : MonoBehaviour {
 
 	// Places a copy of the collectible (prefab) on the tile.
 	public static void InsertCollectible (CollectibleTB collectible, Tile tile) {
-		GameObject obj = (GameObject)Instantiate(collectible.gameObject, tile.pos, Quaternion.identity);
+		GameObject obj = Instantiate(collectible.gameObject, tile.pos, Quaternion.identity);
 		tile.collectible = obj.GetComponent<CollectibleTB>();
 		tile.collectible.occupiedTile = tile;
 	}

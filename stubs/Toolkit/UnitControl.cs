@@ -59,7 +59,7 @@ public class UnitControl : MonoBehaviour {
 	// Places a copy of the prefab on the tile for the faction; the caller adds it to GetAllUnit() and
 	// GridManager.hostileList. Under fog of war it starts unseen.
 	public static void InsertUnit (UnitTB prefab, Tile tile, int factionID, int delay) {
-		GameObject obj = (GameObject)Instantiate(prefab.gameObject, tile.pos, Quaternion.identity);
+		GameObject obj = Instantiate(prefab.gameObject, tile.pos, Quaternion.identity);
 		UnitTB unit = obj.GetComponent<UnitTB>();
 		unit.factionID = factionID;
 		unit.occupiedTile = tile;
