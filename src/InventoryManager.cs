@@ -259,16 +259,16 @@ public partial class InventoryManager : MonoBehaviour
 			{
 				// AP and fullAP rise together, so the extra AP can be used straight away without
 				// waiting for a regen tick.
-				unitTB.fullAP += (float)invStat.amount;
-				unitTB.AP += (float)invStat.amount;
+				unitTB.fullAP += invStat.amount;
+				unitTB.AP += invStat.amount;
 			}
 			else if (invStat.id == InvStat.Identifier.APRegenMin)
 			{
-				unitTB.APGainMin += (float)invStat.amount;
+				unitTB.APGainMin += invStat.amount;
 			}
 			else if (invStat.id == InvStat.Identifier.APRegenMax)
 			{
-				unitTB.APGainMax += (float)invStat.amount;
+				unitTB.APGainMax += invStat.amount;
 			}
 			else if (invStat.id == InvStat.Identifier.AttackPerTurn)
 			{
@@ -294,19 +294,19 @@ public partial class InventoryManager : MonoBehaviour
 			{
 				// Percent stats are stored as whole numbers on the item and as fractions on the
 				// unit. For example, an amount of 15 adds 0.15.
-				unitTB.counterDmgModifier += (float)invStat.amount / 100f;
+				unitTB.counterDmgModifier += invStat.amount / 100f;
 			}
 			else if (invStat.id == InvStat.Identifier.CritChanceMelee)
 			{
-				unitTB.criticalMelee += (float)invStat.amount / 100f;
+				unitTB.criticalMelee += invStat.amount / 100f;
 			}
 			else if (invStat.id == InvStat.Identifier.CritChanceMissile)
 			{
-				unitTB.criticalRange += (float)invStat.amount / 100f;
+				unitTB.criticalRange += invStat.amount / 100f;
 			}
 			else if (invStat.id == InvStat.Identifier.CritImmunity)
 			{
-				unitTB.critDef += (float)invStat.amount / 100f;
+				unitTB.critDef += invStat.amount / 100f;
 			}
 			else if (invStat.id == InvStat.Identifier.DamageMaxMelee)
 			{
@@ -330,28 +330,28 @@ public partial class InventoryManager : MonoBehaviour
 			}
 			else if (invStat.id == InvStat.Identifier.DodgeChance)
 			{
-				unitTB.defend += (float)invStat.amount / 100f;
+				unitTB.defend += invStat.amount / 100f;
 			}
 			else if (invStat.id == InvStat.Identifier.HitChanceMelee)
 			{
-				unitTB.attMelee += (float)invStat.amount / 100f;
+				unitTB.attMelee += invStat.amount / 100f;
 			}
 			else if (invStat.id == InvStat.Identifier.HitChanceMissile)
 			{
-				unitTB.attRange += (float)invStat.amount / 100f;
+				unitTB.attRange += invStat.amount / 100f;
 			}
 			else if (invStat.id == InvStat.Identifier.HP)
 			{
-				unitTB.fullHP += (float)invStat.amount;
-				unitTB.HP += (float)invStat.amount;
+				unitTB.fullHP += invStat.amount;
+				unitTB.HP += invStat.amount;
 			}
 			else if (invStat.id == InvStat.Identifier.HPRegenMin)
 			{
-				unitTB.HPGainMin += (float)invStat.amount;
+				unitTB.HPGainMin += invStat.amount;
 			}
 			else if (invStat.id == InvStat.Identifier.HPRegenMax)
 			{
-				unitTB.HPGainMax += (float)invStat.amount;
+				unitTB.HPGainMax += invStat.amount;
 			}
 			else if (invStat.id == InvStat.Identifier.MovementRange)
 			{
@@ -372,16 +372,16 @@ public partial class InventoryManager : MonoBehaviour
 		{
 			if (invStat2.id == InvStat.Identifier.AP)
 			{
-				unitTB.fullAP -= (float)invStat2.amount;
-				unitTB.AP -= (float)invStat2.amount;
+				unitTB.fullAP -= invStat2.amount;
+				unitTB.AP -= invStat2.amount;
 			}
 			else if (invStat2.id == InvStat.Identifier.APRegenMin)
 			{
-				unitTB.APGainMin -= (float)invStat2.amount;
+				unitTB.APGainMin -= invStat2.amount;
 			}
 			else if (invStat2.id == InvStat.Identifier.APRegenMax)
 			{
-				unitTB.APGainMax -= (float)invStat2.amount;
+				unitTB.APGainMax -= invStat2.amount;
 			}
 			else if (invStat2.id == InvStat.Identifier.AttackPerTurn)
 			{
@@ -403,19 +403,19 @@ public partial class InventoryManager : MonoBehaviour
 			}
 			else if (invStat2.id == InvStat.Identifier.CounterMod)
 			{
-				unitTB.counterDmgModifier -= (float)invStat2.amount / 100f;
+				unitTB.counterDmgModifier -= invStat2.amount / 100f;
 			}
 			else if (invStat2.id == InvStat.Identifier.CritChanceMelee)
 			{
-				unitTB.criticalMelee -= (float)invStat2.amount / 100f;
+				unitTB.criticalMelee -= invStat2.amount / 100f;
 			}
 			else if (invStat2.id == InvStat.Identifier.CritChanceMissile)
 			{
-				unitTB.criticalRange -= (float)invStat2.amount / 100f;
+				unitTB.criticalRange -= invStat2.amount / 100f;
 			}
 			else if (invStat2.id == InvStat.Identifier.CritImmunity)
 			{
-				unitTB.critDef -= (float)invStat2.amount / 100f;
+				unitTB.critDef -= invStat2.amount / 100f;
 			}
 			else if (invStat2.id == InvStat.Identifier.DamageMaxMelee)
 			{
@@ -439,28 +439,28 @@ public partial class InventoryManager : MonoBehaviour
 			}
 			else if (invStat2.id == InvStat.Identifier.DodgeChance)
 			{
-				unitTB.defend -= (float)invStat2.amount / 100f;
+				unitTB.defend -= invStat2.amount / 100f;
 			}
 			else if (invStat2.id == InvStat.Identifier.HitChanceMelee)
 			{
-				unitTB.attMelee -= (float)invStat2.amount / 100f;
+				unitTB.attMelee -= invStat2.amount / 100f;
 			}
 			else if (invStat2.id == InvStat.Identifier.HitChanceMissile)
 			{
-				unitTB.attRange -= (float)invStat2.amount / 100f;
+				unitTB.attRange -= invStat2.amount / 100f;
 			}
 			else if (invStat2.id == InvStat.Identifier.HP)
 			{
-				unitTB.fullHP -= (float)invStat2.amount;
-				unitTB.HP -= (float)invStat2.amount;
+				unitTB.fullHP -= invStat2.amount;
+				unitTB.HP -= invStat2.amount;
 			}
 			else if (invStat2.id == InvStat.Identifier.HPRegenMax)
 			{
-				unitTB.HPGainMax -= (float)invStat2.amount;
+				unitTB.HPGainMax -= invStat2.amount;
 			}
 			else if (invStat2.id == InvStat.Identifier.HPRegenMin)
 			{
-				unitTB.HPGainMin -= (float)invStat2.amount;
+				unitTB.HPGainMin -= invStat2.amount;
 			}
 			else if (invStat2.id == InvStat.Identifier.MovementRange)
 			{
@@ -495,16 +495,16 @@ public partial class InventoryManager : MonoBehaviour
 			{
 				if (invStat.id == InvStat.Identifier.AP)
 				{
-					unitTB.fullAP += (float)invStat.amount;
-					unitTB.AP += (float)invStat.amount;
+					unitTB.fullAP += invStat.amount;
+					unitTB.AP += invStat.amount;
 				}
 				else if (invStat.id == InvStat.Identifier.APRegenMin)
 				{
-					unitTB.APGainMin += (float)invStat.amount;
+					unitTB.APGainMin += invStat.amount;
 				}
 				else if (invStat.id == InvStat.Identifier.APRegenMax)
 				{
-					unitTB.APGainMax += (float)invStat.amount;
+					unitTB.APGainMax += invStat.amount;
 				}
 				else if (invStat.id == InvStat.Identifier.AttackPerTurn)
 				{
@@ -526,19 +526,19 @@ public partial class InventoryManager : MonoBehaviour
 				}
 				else if (invStat.id == InvStat.Identifier.CounterMod)
 				{
-					unitTB.counterDmgModifier += (float)invStat.amount / 100f;
+					unitTB.counterDmgModifier += invStat.amount / 100f;
 				}
 				else if (invStat.id == InvStat.Identifier.CritChanceMelee)
 				{
-					unitTB.criticalMelee += (float)invStat.amount / 100f;
+					unitTB.criticalMelee += invStat.amount / 100f;
 				}
 				else if (invStat.id == InvStat.Identifier.CritChanceMissile)
 				{
-					unitTB.criticalRange += (float)invStat.amount / 100f;
+					unitTB.criticalRange += invStat.amount / 100f;
 				}
 				else if (invStat.id == InvStat.Identifier.CritImmunity)
 				{
-					unitTB.critDef += (float)invStat.amount / 100f;
+					unitTB.critDef += invStat.amount / 100f;
 				}
 				else if (invStat.id == InvStat.Identifier.DamageMaxMelee)
 				{
@@ -562,28 +562,28 @@ public partial class InventoryManager : MonoBehaviour
 				}
 				else if (invStat.id == InvStat.Identifier.DodgeChance)
 				{
-					unitTB.defend += (float)invStat.amount / 100f;
+					unitTB.defend += invStat.amount / 100f;
 				}
 				else if (invStat.id == InvStat.Identifier.HitChanceMelee)
 				{
-					unitTB.attMelee += (float)invStat.amount / 100f;
+					unitTB.attMelee += invStat.amount / 100f;
 				}
 				else if (invStat.id == InvStat.Identifier.HitChanceMissile)
 				{
-					unitTB.attRange += (float)invStat.amount / 100f;
+					unitTB.attRange += invStat.amount / 100f;
 				}
 				else if (invStat.id == InvStat.Identifier.HP)
 				{
-					unitTB.fullHP += (float)invStat.amount;
-					unitTB.HP += (float)invStat.amount;
+					unitTB.fullHP += invStat.amount;
+					unitTB.HP += invStat.amount;
 				}
 				else if (invStat.id == InvStat.Identifier.HPRegenMin)
 				{
-					unitTB.HPGainMin += (float)invStat.amount;
+					unitTB.HPGainMin += invStat.amount;
 				}
 				else if (invStat.id == InvStat.Identifier.HPRegenMax)
 				{
-					unitTB.HPGainMax += (float)invStat.amount;
+					unitTB.HPGainMax += invStat.amount;
 				}
 				else if (invStat.id == InvStat.Identifier.MovementRange)
 				{

@@ -365,12 +365,12 @@ public class XPManager : MonoBehaviour
             sliderXP3.value = 0;
             sliderXP4.value = 0;
             sliderXP5.value = 0;
-            sliderXP0.value = ((float)unit0CurrentXP) / ((float)xpNeededForNextLvlUnit0);
-            sliderXP1.value = ((float)unit1CurrentXP) / ((float)xpNeededForNextLvlUnit1);
-            sliderXP2.value = ((float)unit2CurrentXP) / ((float)xpNeededForNextLvlUnit2);
-            sliderXP3.value = ((float)unit3CurrentXP) / ((float)xpNeededForNextLvlUnit3);
-            sliderXP4.value = ((float)unit4CurrentXP) / ((float)xpNeededForNextLvlUnit4);
-            sliderXP5.value = ((float)unit5CurrentXP) / ((float)xpNeededForNextLvlUnit5);
+            sliderXP0.value = (float)unit0CurrentXP / xpNeededForNextLvlUnit0;
+            sliderXP1.value = (float)unit1CurrentXP / xpNeededForNextLvlUnit1;
+            sliderXP2.value = (float)unit2CurrentXP / xpNeededForNextLvlUnit2;
+            sliderXP3.value = (float)unit3CurrentXP / xpNeededForNextLvlUnit3;
+            sliderXP4.value = (float)unit4CurrentXP / xpNeededForNextLvlUnit4;
+            sliderXP5.value = (float)unit5CurrentXP / xpNeededForNextLvlUnit5;
 
             // The next button stays hidden until the coroutine decides between the level-up path
             // and the plain continue path.
@@ -556,43 +556,43 @@ public class XPManager : MonoBehaviour
             // what the level needs.
             while
                 (
-                (sliderXP0.value < Mathf.Clamp(((float)unit0CurrentXP) / ((float)xpNeededForNextLvlUnit0), 0, 1f))
+                (sliderXP0.value < Mathf.Clamp((float)unit0CurrentXP / xpNeededForNextLvlUnit0, 0, 1f))
                 ||
-                (sliderXP1.value < Mathf.Clamp(((float)unit1CurrentXP) / ((float)xpNeededForNextLvlUnit1), 0, 1f))
+                (sliderXP1.value < Mathf.Clamp((float)unit1CurrentXP / xpNeededForNextLvlUnit1, 0, 1f))
                 ||
-                (sliderXP2.value < Mathf.Clamp(((float)unit2CurrentXP) / ((float)xpNeededForNextLvlUnit2), 0, 1f))
+                (sliderXP2.value < Mathf.Clamp((float)unit2CurrentXP / xpNeededForNextLvlUnit2, 0, 1f))
                 ||
-                (sliderXP3.value < Mathf.Clamp(((float)unit3CurrentXP) / ((float)xpNeededForNextLvlUnit3), 0, 1f))
+                (sliderXP3.value < Mathf.Clamp((float)unit3CurrentXP / xpNeededForNextLvlUnit3, 0, 1f))
                 ||
-                (sliderXP4.value < Mathf.Clamp(((float)unit4CurrentXP) / ((float)xpNeededForNextLvlUnit4), 0, 1f))
+                (sliderXP4.value < Mathf.Clamp((float)unit4CurrentXP / xpNeededForNextLvlUnit4, 0, 1f))
                 ||
-                (sliderXP5.value < Mathf.Clamp(((float)unit5CurrentXP) / ((float)xpNeededForNextLvlUnit5), 0, 1f))
+                (sliderXP5.value < Mathf.Clamp((float)unit5CurrentXP / xpNeededForNextLvlUnit5, 0, 1f))
                 )
             {
 
                 // These inner checks use the unclamped ratio. Each bar moves 0.01 every 0.01
                 // seconds, so a full fill from empty takes about 100 steps.
-                if (sliderXP0.value < ((float)unit0CurrentXP) / ((float)xpNeededForNextLvlUnit0))
+                if (sliderXP0.value < (float)unit0CurrentXP / xpNeededForNextLvlUnit0)
                 {
                     sliderXP0.value += .01f;
                 }
-                if (sliderXP1.value < ((float)unit1CurrentXP) / ((float)xpNeededForNextLvlUnit1))
+                if (sliderXP1.value < (float)unit1CurrentXP / xpNeededForNextLvlUnit1)
                 {
                     sliderXP1.value += .01f;
                 }
-                if (sliderXP2.value < ((float)unit2CurrentXP) / ((float)xpNeededForNextLvlUnit2))
+                if (sliderXP2.value < (float)unit2CurrentXP / xpNeededForNextLvlUnit2)
                 {
                     sliderXP2.value += .01f;
                 }
-                if (sliderXP3.value < ((float)unit3CurrentXP) / ((float)xpNeededForNextLvlUnit3))
+                if (sliderXP3.value < (float)unit3CurrentXP / xpNeededForNextLvlUnit3)
                 {
                     sliderXP3.value += .01f;
                 }
-                if (sliderXP4.value < ((float)unit4CurrentXP) / ((float)xpNeededForNextLvlUnit4))
+                if (sliderXP4.value < (float)unit4CurrentXP / xpNeededForNextLvlUnit4)
                 {
                     sliderXP4.value += .01f;
                 }
-                if (sliderXP5.value < ((float)unit5CurrentXP) / ((float)xpNeededForNextLvlUnit5))
+                if (sliderXP5.value < (float)unit5CurrentXP / xpNeededForNextLvlUnit5)
                 {
                     sliderXP5.value += .01f;
                 }
