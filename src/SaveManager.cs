@@ -591,76 +591,64 @@ public class SaveManager : MonoBehaviour //saving functions are mostly here...
             // and its positions shift away from the saved unit numbers.
             if (PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit" + i.ToString() + " Class") == "Assault Marine")
             {
-                UnitTB unitAdd = availableUnitList[0];
-                tempUnitList.Add(unitAdd);
+                tempUnitList.Add(availableUnitList[0]);
                 // Each branch ends with continue, so only one prefab is added per unit slot.
                 continue;
             }
             if (PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit" + i.ToString() + " Class") == "Incinerator")
             {
-                UnitTB unitAdd = availableUnitList[1];
-                tempUnitList.Add(unitAdd);
+                tempUnitList.Add(availableUnitList[1]);
                 continue;
             }
             if (PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit" + i.ToString() + " Class") == "Medic")
             {
-                UnitTB unitAdd = availableUnitList[2];
-                tempUnitList.Add(unitAdd);
+                tempUnitList.Add(availableUnitList[2]);
                 continue;
             }
             if (PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit" + i.ToString() + " Class") == "Nova Marine")
             {
-                UnitTB unitAdd = availableUnitList[3];
-                tempUnitList.Add(unitAdd);
+                tempUnitList.Add(availableUnitList[3]);
                 continue;
             }
             if (PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit" + i.ToString() + " Class") == "Psi Operative")
             {
-                UnitTB unitAdd = availableUnitList[4];
-                tempUnitList.Add(unitAdd);
+                tempUnitList.Add(availableUnitList[4]);
                 continue;
             }
             if (PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit" + i.ToString() + " Class") == "Rifter")
             {
-                UnitTB unitAdd = availableUnitList[5];
-                tempUnitList.Add(unitAdd);
+                tempUnitList.Add(availableUnitList[5]);
                 continue;
             }
             if (PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit" + i.ToString() + " Class") == "Spectre")
             {
-                UnitTB unitAdd = availableUnitList[6];
-                tempUnitList.Add(unitAdd);
+                tempUnitList.Add(availableUnitList[6]);
                 continue;
             }
             if (PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit" + i.ToString() + " Class") == "Cyborg")
             {
-                UnitTB unitAdd = availableUnitList[7];
-                tempUnitList.Add(unitAdd);
+                tempUnitList.Add(availableUnitList[7]);
                 continue;
             }
             if (PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit" + i.ToString() + " Class") == "Infiltrator")
             {
-                UnitTB unitAdd = availableUnitList[8];
-                tempUnitList.Add(unitAdd);
+                tempUnitList.Add(availableUnitList[8]);
                 continue;
             }
             if (PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit" + i.ToString() + " Class") == "Vanguard")
             {
-                UnitTB unitAdd = availableUnitList[9];
-                tempUnitList.Add(unitAdd);
+                tempUnitList.Add(availableUnitList[9]);
                 continue;
             }
             if (PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit" + i.ToString() + " Class") == "Command")
             {
-                UnitTB unitAdd = availableUnitList[10];
-                tempUnitList.Add(unitAdd);
+                tempUnitList.Add(availableUnitList[10]);
                 continue;
             }
             // The name must match the stored text exactly, including the periods.
             if (PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit" + i.ToString() + " Class") == "S.P.I.D.R. Bot")
             {
-                UnitTB unitAdd = availableUnitList[11];
-                tempUnitList.Add(unitAdd);
+                tempUnitList.Add(availableUnitList[11]);
                 continue;
             }
         }
