@@ -105,12 +105,12 @@ public class SaveDialog : MonoBehaviour {
         u4LevelText.text = "Level " + PlayerPrefs.GetInt("Slot " + slotNum.ToString() + " Unit 4 LevelNum").ToString();
         u5LevelText.text = "Level " + PlayerPrefs.GetInt("Slot " + slotNum.ToString() + " Unit 5 LevelNum").ToString();
 
-        u0HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit0 Hero Name").ToString();
-        u1HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit1 Hero Name").ToString();
-        u2HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit2 Hero Name").ToString();
-        u3HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit3 Hero Name").ToString();
-        u4HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit4 Hero Name").ToString();
-        u5HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit5 Hero Name").ToString();
+        u0HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit0 Hero Name");
+        u1HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit1 Hero Name");
+        u2HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit2 Hero Name");
+        u3HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit3 Hero Name");
+        u4HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit4 Hero Name");
+        u5HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit5 Hero Name");
 
     }
 
@@ -181,12 +181,12 @@ public class SaveDialog : MonoBehaviour {
         u4LevelText.text = "Level " + PlayerPrefs.GetInt("Slot " + slotNum.ToString() + " Unit 4 LevelNum").ToString();
         u5LevelText.text = "Level " + PlayerPrefs.GetInt("Slot " + slotNum.ToString() + " Unit 5 LevelNum").ToString();
 
-        u0HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit0 Hero Name").ToString();
-        u1HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit1 Hero Name").ToString();
-        u2HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit2 Hero Name").ToString();
-        u3HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit3 Hero Name").ToString();
-        u4HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit4 Hero Name").ToString();
-        u5HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit5 Hero Name").ToString();
+        u0HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit0 Hero Name");
+        u1HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit1 Hero Name");
+        u2HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit2 Hero Name");
+        u3HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit3 Hero Name");
+        u4HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit4 Hero Name");
+        u5HeroName.text = PlayerPrefs.GetString("Slot " + slotNum.ToString() + " Unit5 Hero Name");
     }
 
     /// <summary>
